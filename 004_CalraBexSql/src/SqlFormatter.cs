@@ -523,7 +523,7 @@ namespace CalraBex.Sql
                         //
                         if (upperCaseKeyword.Equals("LEFT OUTER JOIN")
                             || upperCaseKeyword.Equals("LEFT JOIN")
-                            || upperCaseKeyword.Equals("RIGHT OUTHER JOIN")
+                            || upperCaseKeyword.Equals("RIGHT OUTER JOIN")
                             || upperCaseKeyword.Equals("RIGHT JOIN")
                             || upperCaseKeyword.Equals("INNER JOIN")
                             || upperCaseKeyword.Equals("FULL OUTER JOIN")
