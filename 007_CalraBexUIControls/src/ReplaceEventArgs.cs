@@ -8,7 +8,7 @@ namespace CalraBex.UIControls {
         /// <summary>
         /// Empty holds null, so it cannot stand in for an argument instance.
         /// </summary>
-        public static readonly FindEventArgs Empty = null;
+        public static readonly new ReplaceEventArgs Empty = null;
         
         /// <summary>
         /// These defaults are always overwritten by the constructor.

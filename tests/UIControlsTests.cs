@@ -1,0 +1,124 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CalraBex.UIControls;
+using Xunit;
+
+// WinForms under Mono runs one test at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CalraBex.SQLBrowser.Tests
+{
+    public class UIControlsTests
+    {
+        [Fact]
+        public void TextEditorConvertsOnlyTheSelection()
+        {
+            using (var editor = new TextEditor())
+            {
+                editor.Document.Text = "select ｱｲｳ from テーブル";
+                editor.Document.SetSelection(0, 6);
+                editor.ConvertUpperCase();
+                Assert.Equal("SELECT ｱｲｳ from テーブル", editor.Document.Text);
+
+                editor.Document.SetSelection(7, 10);
+                editor.ConvertWide();
+                Assert.Equal("SELECT アイウ from テーブル", editor.Document.Text);
+
+                editor.Document.SetSelection(16, 20);
+                editor.ConvertHiragana();
+                Assert.Equal("SELECT アイウ from てーぶる", editor.Document.Text);
+
+                // 選択がなければ全体を変換する
+                editor.Document.SetSelection(0, 0);
+                editor.ConvertLowerCase();
+                Assert.Equal("select アイウ from てーぶる", editor.Document.Text);
+            }
+        }
+
+        [Fact]
+        public void TabFormControlSelectsAndClosesPages()
+        {
+            using (var form = new Form())
+            {
+                var tabs = new TabFormControl();
+                form.Controls.Add(tabs);
+                form.Show();
+                var first = new FormTabPage { Text = "Query1" };
+                var second = new FormTabPage { Text = "Query2" };
+                tabs.FormTabPages.Add(first);
+                tabs.FormTabPages.Add(second);
+                Assert.Equal(2, tabs.TabPages.Count);
+
+                tabs.SelectedFormTab = first;
+                Assert.Same(first, tabs.SelectedFormTab);
+
+                Assert.True(tabs.FormTabPages.Close(first));
+                Assert.Single(tabs.TabPages.Cast<TabPage>());
+                Assert.Same(second, tabs.SelectedFormTab);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AutoFilterHeaderCellFiltersTheBindingSource()
+        {
+            var table = new DataTable();
+            table.Columns.Add("NAME");
+            table.Columns.Add("TYPE");
+            table.Rows.Add("A", "TABLE");
+            table.Rows.Add("B", "VIEW");
+            table.Rows.Add("C", "TABLE");
+            using (var form = new Form())
+            {
+                var grid = new AutoFilterDataGirdView();
+                form.Controls.Add(grid);
+                form.Show();
+                var source = new BindingSource(table, null);
+                grid.DataSource = source;
+
+                var cell = (DataGridViewAutoFilterColumnHeaderCell)grid.Columns["TYPE"].HeaderCell;
+                cell.ShowDropDownList();
+                var list = grid.Controls.OfType<ListBox>().Single();
+                Assert.Equal(new[] { "(すべて)", "TABLE", "VIEW" }, list.Items.Cast<string>());
+                list.SelectedIndex = 2;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+                Assert.Single(source);
+                Assert.Equal("B", ((DataRowView)source[0])["NAME"]);
+
+                grid.RemoveFilter();
+                Assert.Equal(3, source.Count);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void BracketAtCaretIsPairedAcrossNesting()
+        {
+            using (var editor = new TextEditor())
+            {
+                var highlighter = new SQLKeywordHighlighter(new[] { "SELECT" });
+                editor.Highlighter = highlighter;
+                editor.Document.Text = "SELECT (a + (b)) FROM t";
+                int begin, end;
+
+                editor.Document.SetSelection(7, 7);
+                Assert.True(highlighter.HighlightBracket(editor.Document, out begin, out end));
+                Assert.Equal(7, begin);
+                Assert.Equal(15, end);
+
+                editor.Document.SetSelection(16, 16);
+                Assert.True(highlighter.HighlightBracket(editor.Document, out begin, out end));
+                Assert.Equal(7, begin);
+                Assert.Equal(15, end);
+
+                editor.Document.SetSelection(3, 3);
+                Assert.False(highlighter.HighlightBracket(editor.Document, out begin, out end));
+                Assert.Equal(-1, begin);
+                Assert.Equal(-1, end);
+            }
+        }
+    }
+}
