@@ -1148,7 +1148,8 @@ namespace CalraBex.SQLBrowser
             FormTabPage frm = TabForm.SelectedFormTab;
 
             // メニューとツールバーを統合。
-            ToolStripManager.RevertMerge(AppBase.FormMain.MainMenuStripCustom);
+            // (Mono の RevertMerge は統合していないメニューに対して ArgumentNullException を投げる)
+            try { ToolStripManager.RevertMerge(AppBase.FormMain.MainMenuStripCustom); } catch (ArgumentNullException) { }
             if (frm == null)
             {
                 return;
@@ -1887,7 +1888,7 @@ namespace CalraBex.SQLBrowser
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.pnlDock.Skin = dockPanelSkin1;
+            this.pnlDock.Theme = new PlainDockTheme.PlainTheme(dockPanelSkin1);
             this.pnlDock.TabIndex = 3;
             // 
             // tsmiContextTabClose

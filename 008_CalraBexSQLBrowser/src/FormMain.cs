@@ -532,7 +532,7 @@ namespace CalraBex.SQLBrowser
             // An index past the end returns UnKnown rather than a default marker.
             if (_parameterMakerList.Count <= connectionIndex)
             {
-                return ParameterMaker.UnKnown;
+                return ParameterMaker.Auto;
             }
             return (ParameterMaker)_parameterMakerList[connectionIndex];
         }
@@ -819,7 +819,7 @@ namespace CalraBex.SQLBrowser
             string provider = string.Empty; // プロバイダーの名称
             string connectionString = string.Empty; // コネクションの文字列
             string connectionName = string.Empty; // コネクションの名称
-            ParameterMaker parameterMaker = ParameterMaker.UnKnown;
+            ParameterMaker parameterMaker = ParameterMaker.Auto;
             bool firstRetate = false; // 初回実行フラグ
 
             try
@@ -886,8 +886,8 @@ namespace CalraBex.SQLBrowser
                     }
 
                     // 新規又は修正の場合は、プロバイダー情報を表示
-                    if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.New
-                        || frmConnectionDialog.DialogResultDetail == DialogResultDetail.Edit)
+                    if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionPropertyAdd
+                        || frmConnectionDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionPropertyEdit)
                     {
                         // The property dialog repeats while it returns Retry. This is how the
                         // Refer dialog feeds a new data source back into it.
@@ -901,7 +901,7 @@ namespace CalraBex.SQLBrowser
                             frmConnectionPropertyDialog.ParameterMaker = parameterMaker;
                             // Only the edit case pre-fills the name and connection string. A new
                             // entry starts blank apart from the provider and the marker.
-                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.Edit)
+                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionPropertyEdit)
                             {
                                 // プロバイダー名称をコネクション情報から初期化
                                 frmConnectionPropertyDialog.ConnectionName = connectionName;
@@ -920,7 +920,7 @@ namespace CalraBex.SQLBrowser
                             }
 
                             // 参照フォームの表示を判断
-                            if (frmConnectionPropertyDialog.DialogResultDetail == DialogResultDetail.Refer)
+                            if (frmConnectionPropertyDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionDataSource)
                             {
                                 // 参照フォームのクラスを生成
                                 frmConnectionDataSourceDialog = new FormConnectionDataSourceDialog();
@@ -949,7 +949,7 @@ namespace CalraBex.SQLBrowser
                             }
 
                             // 修正時は、一覧を更新
-                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.Edit)
+                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionPropertyEdit)
                             {
                                 DataSetConnection.ConnectionRow current
                                     = (DataSetConnection.ConnectionRow)this.DataSetConnection.Connection.DefaultView[index].Row;
@@ -959,7 +959,7 @@ namespace CalraBex.SQLBrowser
                                 current.ParameterMaker = parameterMaker.ToString();
                             }
                             // 新規時は、一覧に情報を追加
-                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.New)
+                            if (frmConnectionDialog.DialogResultDetail == DialogResultDetail.ShowFormConnectionPropertyAdd)
                             {
                                 this.DataSetConnection.Connection.AddConnectionRow(connectionName,
                                     row.Invariant, connectionString, parameterMaker.ToString());
@@ -1482,7 +1482,7 @@ namespace CalraBex.SQLBrowser
             else
             {
                 // 画面展開→スタートページ展開
-                this.ShowFormDataBase(this._connectionCount, string.Empty, string.Empty, string.Empty, ParameterMaker.UnKnown);
+                this.ShowFormDataBase(this._connectionCount, string.Empty, string.Empty, string.Empty, ParameterMaker.Auto);
             }
         }
 
@@ -2242,7 +2242,7 @@ namespace CalraBex.SQLBrowser
             }
             // The first child always opens without a connection. The start page is shown only when
             // no files were given on the command line.
-            FormDataBase frm = this.ShowFormDataBase(this._connectionCount, string.Empty, string.Empty, string.Empty, ParameterMaker.UnKnown, isShowStartPage);
+            FormDataBase frm = this.ShowFormDataBase(this._connectionCount, string.Empty, string.Empty, string.Empty, ParameterMaker.Auto, isShowStartPage);
             frm.OpenFiles(_startupFileNames.ToArray());
         }
 

@@ -37,7 +37,7 @@ namespace CalraBex.SQLBrowser
                 {
                     try
                     {
-                        Notifiy notifiy = Client.Connect();
+                        Notifiy.Notifiy notifiy = Client.Connect();
                         notifiy.FileNames = fileNames;
                         notifiy.PerformFileAdd();
                     }

@@ -82,6 +82,7 @@ namespace Sgry.Azuki.WinForms
         public bool DrawsEolCode { get; set; }
         public bool DrawsEofMark { get; set; }
         public bool DrawsFullWidthSpace { get; set; }
+        public bool DrawsSpace { get; set; }
         public bool ShowsLineNumber { get; set; }
         public bool ShowsHRuler { get; set; }
         public bool ShowsDirtBar { get; set; }
@@ -89,6 +90,12 @@ namespace Sgry.Azuki.WinForms
         public bool HighlightsCurrentLine { get; set; }
         public int TabWidth { get; set; }
         public int ViewWidth { get; set; }
+
+        /// <summary>タブ キーでタブ文字を入れるか（false なら TabWidth 個の空白）</summary>
+        public bool UsesTabForIndent { get; set; } = true;
+
+        /// <summary>自動インデントの処理（null なら行わない）</summary>
+        public KeyHook AutoIndentHook { get; set; }
 
         public int LineHeight
         {
@@ -129,6 +136,21 @@ namespace Sgry.Azuki.WinForms
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (e.Handled || IsReadOnly) return;
+            if (e.KeyChar == '\t' && AcceptsTab && !UsesTabForIndent)
+            {
+                _document.Replace(new string(' ', TabWidth));
+                e.Handled = true;
+            }
+            else if (AutoIndentHook != null && AutoIndentHook(this, e.KeyChar))
+            {
+                e.Handled = true;
+            }
         }
 
         /// <summary>プログラムから文書を書き換える（読み取り専用でも書ける）</summary>

@@ -54,6 +54,8 @@ namespace Sgry.Azuki
     /// <summary>画面を持つエディタ</summary>
     public interface IUserInterface
     {
+        Document Document { get; }
+
         void Invalidate();
     }
 
@@ -65,6 +67,27 @@ namespace Sgry.Azuki
         {
             ui.Invalidate();
         }
+    }
+
+    /// <summary>キー入力を横取りする処理（処理したら true）</summary>
+    public delegate bool KeyHook(IUserInterface ui, char keyChar);
+
+    /// <summary>自動インデントの処理</summary>
+    public static class AutoIndentHooks
+    {
+        /// <summary>改行のとき、前の行の先頭の空白を次の行にも入れる</summary>
+        public static readonly KeyHook GenericHook = (ui, keyChar) =>
+        {
+            if (keyChar != '\r') return false;
+            Document doc = ui.Document;
+            string text = doc.Text;
+            int caret = doc.CaretIndex;
+            int lineHead = caret == 0 ? 0 : text.LastIndexOf('\n', caret - 1) + 1;
+            int indentEnd = lineHead;
+            while (indentEnd < caret && (text[indentEnd] == ' ' || text[indentEnd] == '\t')) indentEnd++;
+            doc.Replace(doc.EolCode + text.Substring(lineHead, indentEnd - lineHead));
+            return true;
+        };
     }
 
     /// <summary>配色</summary>

@@ -10,7 +10,7 @@ using Sgry;
 using CalraBex.Utility;
 using CalraBex.SQLBrowser.Common;
 using CalraBex.Sql;
-using CalraBex.Sql.SqlFormatter;
+using static CalraBex.Sql.SqlFormatter;
 using System.Windows.Forms;
 
 namespace CalraBex.SQLBrowser.Base
@@ -517,7 +517,7 @@ namespace CalraBex.SQLBrowser.Base
 
             switch (parameterMaker)
             {
-                case ParameterMaker.None:
+                case ParameterMaker.Auto:
                     // Any failure reading the schema leaves "@".
                     try
                     {
@@ -541,13 +541,13 @@ namespace CalraBex.SQLBrowser.Base
                     {
                     }
                     break;
-                case ParameterMaker.AtSign:
+                case ParameterMaker.AtMarkAndColumnName:
                     parameterMakerString = "@";
                     break;
-                case ParameterMaker.Colon:
+                case ParameterMaker.ColonAndColumnName:
                     parameterMakerString = ":";
                     break;
-                case ParameterMaker.Question:
+                case ParameterMaker.PlaceHolder:
                     parameterMakerString = "?";
                     break;
             }

@@ -8,7 +8,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using CalraBex.UIControls;
 
 using CalraBex.SQLBrowser.Common;
-using CalraBex.SQLBrowser.Notifiy.Client;
 
 namespace CalraBex.SQLBrowser.Base
 {

@@ -18,7 +18,7 @@ namespace CalraBex.SQLBrowser.Dialog
 	{
         #region メンバ
         /// <summary>ダイアログボックスの戻り値</summary>
-        private DialogResultDetail _dialogResultDetail = DialogResultDetail.Close;
+        private DialogResultDetail _dialogResultDetail = DialogResultDetail.None;
         /// <summary>接続文字列</summary>
         private string _connectionString = string.Empty;
         /// <summary>ConnectionBuilder</summary>
@@ -28,7 +28,7 @@ namespace CalraBex.SQLBrowser.Dialog
         /// <summary>データ ソース</summary>
         private DataSetFactoryClass.FactoryClassRow _dataSource;
         /// <summary>パラメータマーカー</summary>
-        private ParameterMaker _parameterMaker = ParameterMaker.NONE;
+        private ParameterMaker _parameterMaker = ParameterMaker.Auto;
         // パスワードの記録用
         private string _originalPassword = string.Empty;
         #endregion
@@ -81,16 +81,16 @@ namespace CalraBex.SQLBrowser.Dialog
                 // while the field keeps that value.
                 switch (this._parameterMaker)
                 {
-                    case ParameterMaker.NONE:
+                    case ParameterMaker.Auto:
                         this.cmbParameterMaker.SelectedIndex = 0;
                         break;
-                    case ParameterMaker.At:
+                    case ParameterMaker.AtMarkAndColumnName:
                         this.cmbParameterMaker.SelectedIndex = 1;
                         break;
-                    case ParameterMaker.Colon:
+                    case ParameterMaker.ColonAndColumnName:
                         this.cmbParameterMaker.SelectedIndex = 2;
                         break;
-                    case ParameterMaker.Question:
+                    case ParameterMaker.PlaceHolder:
                         this.cmbParameterMaker.SelectedIndex = 3;
                         break;
                 }
@@ -278,19 +278,19 @@ namespace CalraBex.SQLBrowser.Dialog
             this.DialogResult = DialogResult.Cancel;
             // DialogResultDetail starts as Close; only the change-of-data-source button sets
             // another value, so OK and Cancel both leave it as Close.
-            this.DialogResultDetail = DialogResultDetail.Close;
+            this.DialogResultDetail = DialogResultDetail.None;
 
             // ActiveControl を変更する
             this.ActiveControl = this.btnOK;
 
             // Any detail other than Add or Edit leaves the title from the designer.
-            if (detail == DialogResultDetail.Add)
+            if (detail == DialogResultDetail.ShowFormConnectionPropertyAdd)
             {
                 this.Text = "接続の追加";
             }
             else
             {
-                if (detail == DialogResultDetail.Edit)
+                if (detail == DialogResultDetail.ShowFormConnectionPropertyEdit)
                 {
                     this.Text = "接続の編集";
                 }
@@ -471,19 +471,19 @@ namespace CalraBex.SQLBrowser.Dialog
             // ParameterMaker, which maps the same four values the other way.
             if (this.cmbParameterMaker.SelectedIndex == 0)
             {
-                this._parameterMaker = ParameterMaker.NONE;
+                this._parameterMaker = ParameterMaker.Auto;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 1)
             {
-                this._parameterMaker = ParameterMaker.At;
+                this._parameterMaker = ParameterMaker.AtMarkAndColumnName;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 2)
             {
-                this._parameterMaker = ParameterMaker.Colon;
+                this._parameterMaker = ParameterMaker.ColonAndColumnName;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 3)
             {
-                this._parameterMaker = ParameterMaker.Question;
+                this._parameterMaker = ParameterMaker.PlaceHolder;
             }
 
             this.Close();
@@ -503,21 +503,21 @@ namespace CalraBex.SQLBrowser.Dialog
             this._connectionString = this._connectionBuilder.ConnectionString;
             if (this.cmbParameterMaker.SelectedIndex == 0)
             {
-                this._parameterMaker = ParameterMaker.NONE;
+                this._parameterMaker = ParameterMaker.Auto;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 1)
             {
-                this._parameterMaker = ParameterMaker.At;
+                this._parameterMaker = ParameterMaker.AtMarkAndColumnName;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 2)
             {
-                this._parameterMaker = ParameterMaker.Colon;
+                this._parameterMaker = ParameterMaker.ColonAndColumnName;
             }
             else if (this.cmbParameterMaker.SelectedIndex == 3)
             {
-                this._parameterMaker = ParameterMaker.Question;
+                this._parameterMaker = ParameterMaker.PlaceHolder;
             }
-            this.DialogResultDetail = DialogResultDetail.Change;
+            this.DialogResultDetail = DialogResultDetail.ShowFormConnectionDataSource;
 
             this.Close();
         }

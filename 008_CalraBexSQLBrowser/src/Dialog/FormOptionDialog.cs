@@ -145,15 +145,15 @@ namespace CalraBex.SQLBrowser.Dialog
             // save switch also matches nothing, so the stored value stays as it was.
             switch (Settings.Default.KeywordConversion)
             {
-                case Sql.KeywordConversion.None:
+                case Sql.KeywordConversion.KeywordNone:
                     cmbKeywordConversion.SelectedIndex = 0;
                     break;
 
-                case Sql.KeywordConversion.Uppercase:
+                case Sql.KeywordConversion.KeywordUpperCase:
                     cmbKeywordConversion.SelectedIndex = 1;
                     break;
 
-                case Sql.KeywordConversion.Lowercase:
+                case Sql.KeywordConversion.KeywordLowerCase:
                     cmbKeywordConversion.SelectedIndex = 2;
                     break;
             }
@@ -425,15 +425,15 @@ namespace CalraBex.SQLBrowser.Dialog
             switch (cmbKeywordConversion.SelectedIndex)
             {
                 case 0:
-                    Settings.Default.KeywordConversion = Sql.KeywordConversion.None;
+                    Settings.Default.KeywordConversion = Sql.KeywordConversion.KeywordNone;
                     break;
 
                 case 1:
-                    Settings.Default.KeywordConversion = Sql.KeywordConversion.Uppercase;
+                    Settings.Default.KeywordConversion = Sql.KeywordConversion.KeywordUpperCase;
                     break;
 
                 case 2:
-                    Settings.Default.KeywordConversion = Sql.KeywordConversion.Lowercase;
+                    Settings.Default.KeywordConversion = Sql.KeywordConversion.KeywordLowerCase;
                     break;
             }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using CalraBex.SQLBrowser.Utility;
 using CalraBex.SQLBrowser.Properties;
 
 namespace CalraBex.SQLBrowser.Dialog

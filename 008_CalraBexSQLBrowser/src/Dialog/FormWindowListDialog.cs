@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using CalraBex.Utility;
 using CalraBex.SQLBrowser.Properties;
 using CalraBex.SQLBrowser.Common;
-using CalraBex.SQLBrowser.MdiParent;
 
 namespace CalraBex.SQLBrowser.Dialog
 {

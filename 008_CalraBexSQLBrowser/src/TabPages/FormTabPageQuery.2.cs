@@ -14,6 +14,8 @@ using CalraBex.Excel;
 using CalraBex.SQLBrowser.Common;
 using CalraBex.SQLBrowser.Base;
 
+using Application = System.Windows.Forms.Application;
+
 namespace CalraBex.SQLBrowser.TabPages
 {
     public partial class FormTabPageQuery : FormTabPageBase

@@ -12,11 +12,10 @@ using WeifenLuo.WinFormsUI.Docking;
 using CalraBex.Excel;
 using CalraBex.UIControls;
 using CalraBex.Utility;
-using CalraBex.Sql.SqlFormatter;
+using static CalraBex.Sql.SqlFormatter;
 
 using CalraBex.SQLBrowser.Base;
 using CalraBex.SQLBrowser.Common;
-using CalraBex.SQLBrowser.Notifiy.Client;
 
 using Application = System.Windows.Forms.Application;
 
@@ -102,7 +101,7 @@ namespace CalraBex.SQLBrowser.TabPages
 
                         using (Excel.Workbook newWorkbook = excelApplication.Workbooks.Add())
                         {
-                            using (Excel.Worksheet worksheet = newWorkbook.Worksheets[1])
+                            using (Excel.Worksheet worksheet = newWorkbook.Worksheets.Item[1])
                             {
                                 worksheet.Activate();
 
@@ -141,13 +140,13 @@ namespace CalraBex.SQLBrowser.TabPages
                             for (int dgvCol = 0; dgvCol < this.dgvList.Columns.Count; dgvCol++)
                             {
                                 object value = string.Empty;
-                                byte byteEconding = (byte)SqlParameterUtility.EncodingType.None;
+                                byte byteEconding = GridCellManager.ItemStateNormal;
 
                                 // 結果セットのデータを得る
-                                this.GridCellManager.GetValue(dgvCol, dgvRow, ref value, ref byteEconding);
+                                this.GridCellManager.GetValue(dgvCol, dgvRow, out value, out byteEconding);
 
                                 // 暗号化されたデータの場合は表示しないように
-                                if ((SqlParameterUtility.EncodingType)byteEconding != SqlParameterUtility.EncodingType.None || value == null)
+                                if (byteEconding != GridCellManager.ItemStateNormal || value == null)
                                 {
                                     value = string.Empty;
                                 }
@@ -168,14 +167,14 @@ namespace CalraBex.SQLBrowser.TabPages
 
                         // SYLKを開く
                         sylkWorkBook = excelApplication.Workbooks.Open(sylkFileName);
-                        Worksheet worksheet = sylkWorkBook.Worksheets[1];
+                        Worksheet worksheet = sylkWorkBook.Worksheets.Item[1];
                         worksheet.Activate();
 
                         // 新規ブック作成
                         workBook = excelApplication.Workbooks.Add();
 
                         // セルの書式を設定
-                        Worksheet newWorksheet = workBook.Worksheets[1];
+                        Worksheet newWorksheet = workBook.Worksheets.Item[1];
                         newWorksheet.Activate();
 
                         string range;
@@ -397,10 +396,10 @@ namespace CalraBex.SQLBrowser.TabPages
                     // テーブル別名
                     if (doublePrevToken != null &&
                         doubleNextToken != null &&
-                        nowToken.Type == SqlTokenType.Condition &&
+                        nowToken.Type == SqlTokenType.Keyword &&
                         nowToken.Text.ToUpper() == "AS" &&
-                        doublePrevToken.Type == SqlTokenType.ElementName &&
-                        doubleNextToken.Type == SqlTokenType.ElementName)
+                        doublePrevToken.Type == SqlTokenType.Name &&
+                        doubleNextToken.Type == SqlTokenType.Name)
                     {
                         var element = new StringCollection();
                         string[] objectNames = doublePrevToken.Text.Split(new Char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
@@ -427,9 +426,9 @@ namespace CalraBex.SQLBrowser.TabPages
                     if (prevToken != null && nextToken != null)
                     {
                         // テーブル別名
-                        if (prevToken.Type == SqlTokenType.ElementName &&
-                            nowToken.Type == SqlTokenType.Const &&
-                            nextToken.Type == SqlTokenType.ElementName)
+                        if (prevToken.Type == SqlTokenType.Name &&
+                            nowToken.Type == SqlTokenType.Space &&
+                            nextToken.Type == SqlTokenType.Name)
                         {
                             var element = new StringCollection();
                             string[] objectNames = prevToken.Text.Split(new Char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
@@ -454,9 +453,9 @@ namespace CalraBex.SQLBrowser.TabPages
                         }
 
                         // サブクエリ別名
-                        if (prevToken.Type == SqlTokenType.Bracket &&
+                        if (prevToken.Type == SqlTokenType.Symbol &&
                             prevToken.Text == ")" &&
-                            nowToken.Type == SqlTokenType.ElementName &&
+                            nowToken.Type == SqlTokenType.Name &&
                             tableAlias.Count > 0)
                         {
                             var element = new StringCollection();
@@ -471,12 +470,12 @@ namespace CalraBex.SQLBrowser.TabPages
                     if (prevToken != null && nextToken != null)
                     {
                         // テーブル名
-                        if (prevToken.Type == SqlTokenType.Condition)
+                        if (prevToken.Type == SqlTokenType.Keyword)
                         {
                             if (prevToken.Text.ToUpper() == "FROM" || prevToken.Text.ToUpper().Contains("JOIN"))
                             {
-                                if (nowToken.Type == SqlTokenType.Const &&
-                                    nextToken.Type == SqlTokenType.ElementName)
+                                if (nowToken.Type == SqlTokenType.Space &&
+                                    nextToken.Type == SqlTokenType.Name)
                                 {
                                     var element = new StringCollection();
                                     string[] objectNames = nextToken.Text.Split(new Char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);

@@ -691,13 +691,13 @@ namespace CalraBex.SQLBrowser.TabPages
 		{
 			bool isCell = false;
 			object value = string.Empty;
-			byte valueState = (byte)CellState.Normal;
-			GridCellManager.GetValue(e.ColumnIndex, e.RowIndex, ref value, ref valueState);
+			byte valueState = GridCellManager.ItemStateNormal;
+			GridCellManager.GetValue(e.ColumnIndex, e.RowIndex, out value, out valueState);
 
 			// 編集する行だけどうして・・・
 			if ((_cellEditColumnIndex == e.ColumnIndex) && (_cellEditRowIndex == e.RowIndex)) {
 				isCell = true;
-				if (valueState != (byte)CellState.Normal) {
+				if (valueState != GridCellManager.ItemStateNormal) {
 					value = string.Empty;
 				}
 			}
@@ -705,9 +705,9 @@ namespace CalraBex.SQLBrowser.TabPages
 			e.Value = value;
 
 			// 編集する行以外
-			if ((!isCell) && (valueState == (byte)CellState.Null)) {
+			if ((!isCell) && (valueState == GridCellManager.ItemStateNull)) {
 				SetCellForItemsStateNull(e.ColumnIndex, e.RowIndex);
-			} else if ((!isCell) && (valueState == (byte)CellState.NotSupported)) {
+			} else if ((!isCell) && (valueState == GridCellManager.ItemStateNotSupported)) {
 				SetCellForItemsStateNotSupported(e.ColumnIndex, e.RowIndex);
 			} else {
 				SetCellForItemsStateNormal(e.ColumnIndex, e.RowIndex);

@@ -12,10 +12,7 @@ using WeifenLuo.WinFormsUI.Docking;
 using Microsoft.VisualBasic.FileIO;
 using CalraBex.SQLBrowser.Base;
 using CalraBex.SQLBrowser.Common;
-using CalraBex.SQLBrowser.Excel;
-using CalraBex.SQLBrowser.Print;
 using CalraBex.SQLBrowser.Properties;
-using CalraBex.SQLBrowser.Sql;
 using CalraBex.UIControls;
 using CalraBex.Utility;
 
@@ -1072,18 +1069,18 @@ namespace CalraBex.SQLBrowser.TabPages
 							// テキストデータ
 							byte[] dataText = null;
 							// カラム値種別（通常）
-							byte typeColumnValue = (byte)CacheDataType.Normal;
+							byte typeColumnValue = GridCellManager.ItemStateNormal;
 							// サポート外タイプの場合
 							if (!GridCellManager.IsDbTypeSupported(this.GridCellManager.DbParameters[i].DbType))
 							{
 								dataText = Encoding.Unicode.GetBytes(string.Empty);
-								typeColumnValue = (byte)CacheDataType.NotSupported;
+								typeColumnValue = GridCellManager.ItemStateNotSupported;
 							}
 							// dbNull
 							else if (ReferenceEquals(dr[i], System.DBNull.Value))
 							{
 								dataText = Encoding.Unicode.GetBytes(string.Empty);
-								typeColumnValue = (byte)CacheDataType.DbNull;
+								typeColumnValue = GridCellManager.ItemStateNull;
 							}
 							// 通常情報
 							else
