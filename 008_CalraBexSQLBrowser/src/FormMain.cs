@@ -245,6 +245,7 @@ namespace CalraBex.SQLBrowser
                     row.ConnectionString = Crypto.EncryptString(row.ConnectionString, "YOUR_CONNECTION_CONFIG_KEY");
                 }
                 // Any write failure is swallowed, so settings can silently fail to persist.
+                Directory.CreateDirectory(AppBase.GetUserConfigPath());
                 ds.Connection.WriteXml(path);
             }
             catch

@@ -1,0 +1,143 @@
+using System;
+using System.Data.Common;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CalraBex.SQLBrowser.Base;
+using CalraBex.SQLBrowser.Common;
+using CalraBex.SQLBrowser.TabPages;
+using Xunit;
+
+namespace CalraBex.SQLBrowser.Tests
+{
+    /// <summary>The main window, connected to a small SQLite database, as the program opens it.</summary>
+    public class BrowserFixture : IDisposable
+    {
+        public const string Provider = "Mono.Data.Sqlite";
+        public readonly string DatabaseFile = Path.Combine(Path.GetTempPath(), "sqlbrowser_" + Guid.NewGuid().ToString("N") + ".db");
+        public readonly FormMain Main;
+        public readonly FormDataBase DataBase;
+
+        public BrowserFixture()
+        {
+            Execute("CREATE TABLE items (id INTEGER PRIMARY KEY, name TEXT, price REAL);"
+                + "INSERT INTO items VALUES (1, 'りんご', 120.5); INSERT INTO items VALUES (2, 'みかん', 80); INSERT INTO items VALUES (3, 'ぶどう', NULL);");
+            Main = new FormMain();
+            Main.Show();
+            Main.ShowFormDataBase(Provider, ConnectionString, "test", ParameterMaker.Auto);
+            DataBase = (FormDataBase)Main.ActiveMdiChild;
+        }
+
+        public string ConnectionString
+        {
+            get { return "Data Source=" + DatabaseFile; }
+        }
+
+        public object Execute(string sql)
+        {
+            using (DbConnection connection = DbProviderFactories.GetFactory(Provider).CreateConnection())
+            {
+                connection.ConnectionString = ConnectionString;
+                connection.Open();
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+
+        /// <summary>Opens a new query tab with the SQL and runs it as the 実行 button does.</summary>
+        public FormTabPageQuery RunQuery(string sql)
+        {
+            DataBase.PerformNewFile(null);
+            FormTabPageQuery tab = DataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
+            tab.QueryTextEditor.Document.Text = sql;
+            tab.QueryExecute();
+            DateTime limit = DateTime.Now.AddSeconds(30);
+            while (tab.DbProcessingForm != null && DateTime.Now < limit)
+            {
+                Application.DoEvents();
+            }
+            Assert.Null(tab.DbProcessingForm);
+            return tab;
+        }
+
+        public void Dispose()
+        {
+            Main.Dispose();
+            File.Delete(DatabaseFile);
+        }
+    }
+
+    [Collection("Browser")]
+    public class SQLBrowserTests : IClassFixture<BrowserFixture>
+    {
+        private readonly BrowserFixture _browser;
+
+        public SQLBrowserTests(BrowserFixture browser)
+        {
+            _browser = browser;
+        }
+
+        [Fact]
+        public void ConnectionSettingsRoundTripWithEncryptedString()
+        {
+            DataSetConnection.ConnectionDataTable connections = _browser.Main.DataSetConnection.Connection;
+            connections.Clear();
+            connections.AddConnectionRow("test", BrowserFixture.Provider, _browser.ConnectionString, ParameterMaker.ColonAndColumnName.ToString());
+            _browser.Main.SaveConnectionConfigFile();
+
+            string file = File.ReadAllText(AppBase.GetUserConfigPath() + "user.connection.config");
+            Assert.Contains("<ConnectionName>test</ConnectionName>", file);
+            Assert.DoesNotContain(_browser.DatabaseFile, file);
+
+            connections.Clear();
+            _browser.Main.LoadConnectionConfigFile();
+            DataSetConnection.ConnectionRow row = Assert.Single(connections);
+            Assert.Equal(_browser.ConnectionString, row.ConnectionString);
+            Assert.Equal(BrowserFixture.Provider, row.ProviderName);
+            Assert.Equal(ParameterMaker.ColonAndColumnName, (ParameterMaker)Enum.Parse(typeof(ParameterMaker), row.ParameterMaker));
+        }
+
+        [Fact]
+        public void QueryFillsTheGridThroughGridCellManager()
+        {
+            FormTabPageQuery tab = _browser.RunQuery("SELECT id, name, price FROM items ORDER BY id");
+
+            Assert.Equal(3, tab.GridCellManager.RowCount);
+            Assert.Equal(new[] { "id", "name", "price" }, tab.GridCellManager.ColumnNames);
+            object value;
+            byte state;
+            tab.GridCellManager.GetValue(1, 1, out value, out state);
+            Assert.Equal("みかん", value);
+            Assert.Equal(GridCellManager.ItemStateNormal, state);
+            tab.GridCellManager.GetValue(2, 2, out value, out state);
+            Assert.Equal(GridCellManager.ItemStateNull, state);
+        }
+
+        [Fact]
+        public void EditedCellIsWrittenBackByRegist()
+        {
+            FormTabPageQuery tab = _browser.RunQuery("SELECT id, name FROM items WHERE id = 2");
+
+            tab.GridCellManager.SetValue(1, 0, "バナナ");
+            Assert.True(tab.Regist());
+
+            Assert.Equal("バナナ", _browser.Execute("SELECT name FROM items WHERE id = 2"));
+        }
+
+        [Fact]
+        public void QueryHistoryPaneListsWhatWasRun()
+        {
+            _browser.RunQuery("SELECT COUNT(*) FROM items WHERE price > 100");
+
+            using (FormDataBaseQueryHistory history = new FormDataBaseQueryHistory())
+            {
+                history.RefreshDataBaseQueryHistory();
+                ListView list = history.Controls.OfType<ListView>().Single();
+                Assert.Equal("SELECT COUNT(*) FROM items WHERE price > 100", list.Items[0].SubItems[1].Text);
+            }
+        }
+    }
+}
