@@ -16,12 +16,7 @@ namespace CalraBex.SQLBrowser.Properties {
         }
         
         public SettingsToolBar() {
-            // Mono の設定プロバイダーは既定値のままの設定を空の値で保存するので、保存の前にすべて設定し直す
-            this.SettingsSaving += (sender, e) => {
-                foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
-                    this[property.Name] = this[property.Name];
-                }
-            };
+            Settings.KeepDefaultsOnSave(this);
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
