@@ -230,6 +230,8 @@ namespace CalraBex.SQLBrowser.TabPages
             {
                 return;
             }
+            // 条件指定の一覧を自動問い合わせの項目で埋めてから SQL を作る
+            this.SetView();
             this.SetAutoQueryText();
             if (isExecute)
             {
