@@ -27,6 +27,7 @@ namespace Sgry.Azuki.WinForms
             WordWrap = false;
             HideSelection = false;
             DetectUrls = false;
+            AcceptsTab = true;
         }
 
         /// <summary>キャレットが動いたときのイベント</summary>
