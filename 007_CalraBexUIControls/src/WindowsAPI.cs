@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 
 namespace CalraBex.Utility {
     /// <summary>
@@ -19,8 +20,21 @@ namespace CalraBex.Utility {
             public string szTypeName;
         }
 
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+        [DllImport("user32.dll", CharSet = CharSet.Auto, EntryPoint = "SendMessage")]
+        private static extern IntPtr NativeSendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+
+        public static IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, int lParam) {
+            // Mono の user32 の SendMessage は何もしないので、WM_PAINT はコントロールを描き直して届ける
+            if (msg == WM_PAINT && Type.GetType("Mono.Runtime") != null) {
+                Control control = Control.FromHandle(hWnd);
+                if (control != null) {
+                    control.Invalidate();
+                    control.Update();
+                }
+                return IntPtr.Zero;
+            }
+            return NativeSendMessage(hWnd, msg, wParam, lParam);
+        }
 
         [DllImport("shell32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags);
