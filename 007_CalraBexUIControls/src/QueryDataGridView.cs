@@ -12,6 +12,14 @@ namespace CalraBex.UIControls {
         /// <summary>貼り付けのキー（Ctrl+V、Shift+Insert）が押された</summary>
         public event EventHandler Paste;
 
+        protected override void OnRowLeave(DataGridViewCellEventArgs e) {
+            // Mono の DataGridView は RowValidating を発生させないので、行を離れるときに発生させる
+            if (Type.GetType("Mono.Runtime") != null) {
+                this.OnRowValidating(new DataGridViewCellCancelEventArgs(e.ColumnIndex, e.RowIndex));
+            }
+            base.OnRowLeave(e);
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
             // 編集中のセルではテキストボックスの既定の動作に任せる
             if (!this.IsCurrentCellInEditMode) {

@@ -436,6 +436,11 @@ namespace CalraBex.SQLBrowser.TabPages
 
         private void FormTabPageQuery_Load(object sender, EventArgs e)
         {
+            // パラメータのボタンが押されるまでパラメータの一覧は隠す
+            if (!this.tsbToolBarParameter.Checked)
+            {
+                this.sptParameters.SplitterDistance = this.sptParameters.Size.Width;
+            }
             this.SetView();
             this.ActiveControl = this.edtQuery;
         }
