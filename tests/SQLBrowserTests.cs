@@ -128,6 +128,16 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void SplitSqlSplitsOnSemicolonsOutsideStringsAndCollectsMarkers()
+        {
+            string[] names;
+            string[] statements = AppBase.SplitSql("SELECT * FROM items WHERE id = :id;\r\nUPDATE items SET name = 'a;b' WHERE price > :price;", ":", out names);
+
+            Assert.Equal(new[] { "SELECT * FROM items WHERE id = :id", "UPDATE items SET name = 'a;b' WHERE price > :price" }, statements);
+            Assert.Equal(new[] { "id", "price" }, names);
+        }
+
+        [Fact]
         public void QueryHistoryPaneListsWhatWasRun()
         {
             _browser.RunQuery("SELECT COUNT(*) FROM items WHERE price > 100");

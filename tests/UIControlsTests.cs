@@ -83,15 +83,32 @@ namespace CalraBex.SQLBrowser.Tests
                 cell.ShowDropDownList();
                 var list = grid.Controls.OfType<ListBox>().Single();
                 Assert.Equal(new[] { "(すべて)", "TABLE", "VIEW" }, list.Items.Cast<string>());
-                list.SelectedIndex = 2;
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+                grid.Controls.Remove(list);
+                Choose(cell, grid, "VIEW");
                 Assert.Single(source);
                 Assert.Equal("B", ((DataRowView)source[0])["NAME"]);
+
+                // 列ごとの条件は AND でつながり、(すべて) はその列の条件だけを外す
+                Choose(cell, grid, "TABLE");
+                var nameCell = (DataGridViewAutoFilterColumnHeaderCell)grid.Columns["NAME"].HeaderCell;
+                Choose(nameCell, grid, "C");
+                Assert.Single(source);
+                Choose(cell, grid, "(すべて)");
+                Assert.Equal("C", ((DataRowView)Assert.Single(source.Cast<object>()))["NAME"]);
 
                 grid.RemoveFilter();
                 Assert.Equal(3, source.Count);
                 form.Close();
             }
+        }
+
+        /// <summary>Picks a value in a header cell's drop-down list as a click does.</summary>
+        private static void Choose(DataGridViewAutoFilterColumnHeaderCell cell, DataGridView grid, string value)
+        {
+            cell.ShowDropDownList();
+            var list = grid.Controls.OfType<ListBox>().Single();
+            list.SelectedItem = value;
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
         }
 
         [Fact]
