@@ -1150,6 +1150,20 @@ namespace CalraBex.SQLBrowser
             // メニューとツールバーを統合。
             // (Mono の RevertMerge は統合していないメニューに対して ArgumentNullException を投げる)
             try { ToolStripManager.RevertMerge(AppBase.FormMain.MainMenuStripCustom); } catch (ArgumentNullException) { }
+            // (Mono は統合していないタブのメニューのショートカットキーも照合するので、統合するメニューだけを有効にする)
+            foreach (Form child in AppBase.FormMain.MdiChildren)
+            {
+                foreach (FormTabPage tab in ((FormDataBase)child).TabForm.FormTabPages)
+                {
+                    if (tab.MainMenuStrip != null)
+                    {
+                        foreach (ToolStripMenuItem item in tab.MainMenuStrip.Items)
+                        {
+                            item.DropDown.Enabled = (tab == frm);
+                        }
+                    }
+                }
+            }
             if (frm == null)
             {
                 return;

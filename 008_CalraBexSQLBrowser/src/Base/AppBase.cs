@@ -471,6 +471,11 @@ namespace CalraBex.SQLBrowser.Base
                             paramNames.Add(string.Empty);
                         }
                     }
+                    // '@' のように名前の一部として読まれる記号は、名前の記号より後ろをパラメータ名にする
+                    else if (token.Type == SqlTokenType.Name && parameterMaker != string.Empty && token.Text.StartsWith(parameterMaker))
+                    {
+                        paramNames.Add(token.Text.Substring(parameterMaker.Length));
+                    }
                     if (token.Type == SqlTokenType.Symbol && token.Text == ";")
                     {
                         sql = text.Substring(lastPosition, token.Position - lastPosition).Trim();

@@ -105,6 +105,12 @@ namespace CalraBex.SQLBrowser.TabPages
             this.edtQuery.ShowsLineNumber = settings.ShowsLineNumber;
             this.dgvList.DefaultCellStyle.Font = new Font(settings.DataFontName, settings.DataFontSize);
 
+            // Mono の DataGridView は結び付けた一覧の新規行で空の行を増やし、行がずれて落ちるので、パラメータの一覧に新規行を出さない
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                this.parametersBindingSource.AllowNew = false;
+            }
+
             // 入力サジェスト
             this.edtQuery.SuggestParentForm = this;
             if (!settings.QuerySuggest)
