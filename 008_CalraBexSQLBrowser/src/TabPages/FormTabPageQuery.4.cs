@@ -258,7 +258,18 @@ namespace CalraBex.SQLBrowser.TabPages
         /// </summary>
         public void QueryExecutePreview()
         {
+            // 実行中の処理がキャッシュファイルをフラッシュするのを待ち、それまでに読んだ行を表示してから処理を続けさせる
+            _cachefileFlushEvent.Reset();
             _isPreview = true;
+            while (_isPreview && !_cachefileFlushEvent.WaitOne(100))
+            {
+                Application.DoEvents();
+            }
+            if (this.DbProcessingForm == this)
+            {
+                this.ShowList(false);
+            }
+            _beginEvent.Set();
         }
 
         /// <summary>

@@ -720,7 +720,9 @@ namespace CalraBex.SQLBrowser.TabPages
 				// there is at most one row, which gives no second request to compare.
 				if ((_resizeColumnsRowIndex > e.RowIndex) || (dgvList.RowCount <= 1)) {
 					_isResizeColumns = true;
-					dgvList.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
+					// (Mono の AutoResizeColumns は表示中でない行まで測るので、表示中の行を測る自動サイズを一度だけ掛ける)
+					dgvList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+					dgvList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 					foreach(DataGridViewColumn column in dgvList.Columns) {
 						if (column.Width <= ListColumnMinWidth) {
 							column.Width = ListColumnMinWidth;

@@ -640,6 +640,12 @@ namespace CalraBex.SQLBrowser.TabPages
 		/// </summary>
 		private void OpenCacheFile()
 		{
+			// プレビューで開いたファイルは書込み途中の内容を読み込んでいるので、閉じて開き直す
+			foreach (FileStream fileData in this.GridCellManager.FileDataCacheList)
+			{
+				fileData.Close();
+			}
+			this.GridCellManager.FileDataCacheList.Clear();
 			// The index is inclusive, so every file from 0 through the current index is opened. A
 			// value of -1 opens none.
 			for (int i = 0; i <= this._cacheFileIndex; i++)
@@ -659,6 +665,11 @@ namespace CalraBex.SQLBrowser.TabPages
 		/// </summary>
 		private void OpenCacheInfoFile()
 		{
+			foreach (FileStream fileInfo in this.GridCellManager.FileDataCacheInfoList)
+			{
+				fileInfo.Close();
+			}
+			this.GridCellManager.FileDataCacheInfoList.Clear();
 			for (int i = 0; i <= this._cacheInfoFileIndex; i++)
 			{
 				FileStream fileInfo = new FileStream(this._dataCacheInfoFileName + i.ToString(),
@@ -1049,18 +1060,20 @@ namespace CalraBex.SQLBrowser.TabPages
 						if (this._isPreview)
 						{
 							// フラッシュし、すべての状態をハードディスクへ強制書き込み
-							for (int index = 0; index < this._cacheFileIndex; index++)
+							for (int index = 0; index <= this._cacheFileIndex; index++)
 							{
 								fiDataCacheList[index].Flush();
 							}
-							for (int index = 0; index < this._cacheInfoFileIndex; index++)
+							for (int index = 0; index <= this._cacheInfoFileIndex; index++)
 							{
 								fiDataCacheInfoList[index].Flush();
 							}
 
-							// フラッシュ終了
+							// フラッシュ終了（画面がここまでの行を表示し終わるまで次の行を書き込まない）
+							this._beginEvent.Reset();
 							this._cachefileFlushEvent.Set();
 							this._isPreview = false;
+							this._beginEvent.WaitOne();
 						}
 
 						// カラム数繰り返し
