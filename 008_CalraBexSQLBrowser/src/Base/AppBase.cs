@@ -403,8 +403,8 @@ namespace CalraBex.SQLBrowser.Base
                     }
 
                     // On the last character the pending cell and row are flushed; this is reached
-                    // only outside quotes.
-                    if (i == val.Length - 1)
+                    // only outside quotes. A row that has just ended with CR LF adds no empty row.
+                    if (i == val.Length - 1 && (valuesLine.Count > 0 || sb.Length > 0))
                     {
                         valuesLine.Add(sb.ToString());
                         values.Add(valuesLine.ToArray());

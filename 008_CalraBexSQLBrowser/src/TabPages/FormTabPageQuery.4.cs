@@ -546,7 +546,9 @@ namespace CalraBex.SQLBrowser.TabPages
                     {
                         continue;
                     }
-                    this.GridCellManager.SetValue(startColumn + j, startRow + i, values[i][j]);
+                    // NULL のセルは (Null) の文字でコピーされるので、NULL に戻す
+                    object value = values[i][j] == GridCellManager.ItemStateNullText ? (object)DBNull.Value : values[i][j];
+                    this.GridCellManager.SetValue(startColumn + j, startRow + i, value);
                     this.dgvList.UpdateCellValue(startColumn + j, startRow + i);
                 }
             }

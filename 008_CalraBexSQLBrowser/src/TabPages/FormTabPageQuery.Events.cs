@@ -379,6 +379,11 @@ namespace CalraBex.SQLBrowser.TabPages
 			}
 			// Delete goes to the grid as a keystroke so the grid's own delete path runs and raises
 			// UserDeletingRow, where the row is removed from GridCellManager and saved.
+			// (Mono の SendKeys はグリッドではなくメイン ウィンドウの子にキーを送るので、グリッドの削除を直接呼ぶ)
+			if (Type.GetType("Mono.Runtime") != null) {
+				dgvList.DeleteSelectedRows();
+				return;
+			}
 			System.Windows.Forms.SendKeys.Send("{DELETE}");
 		}
 
@@ -663,6 +668,8 @@ namespace CalraBex.SQLBrowser.TabPages
 		/// <summary>選択が変わる </summary>
 		private void dgvList_SelectionChanged(object sender, EventArgs e)
 		{
+			// (Mono はクリックしたセルを現在のセルにしてから選択するので、選択が変わったときもメニューを合わせる)
+			SetEditMenu();
 		}
 
 		/// <summary>カレント行が変わる </summary>
