@@ -2,10 +2,12 @@ using System;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CalraBex.SQLBrowser.Base;
 using CalraBex.SQLBrowser.Common;
 using CalraBex.SQLBrowser.TabPages;
+using CalraBex.UIControls;
 using Xunit;
 
 namespace CalraBex.SQLBrowser.Tests
@@ -48,11 +50,15 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         /// <summary>Opens a new query tab with the SQL and runs it as the 実行 button does.</summary>
-        public FormTabPageQuery RunQuery(string sql)
+        public FormTabPageQuery RunQuery(string sql, Action<FormTabPageQuery> prepare = null)
         {
             DataBase.PerformNewFile(null);
             FormTabPageQuery tab = DataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
             tab.QueryTextEditor.Document.Text = sql;
+            if (prepare != null)
+            {
+                prepare(tab);
+            }
             tab.QueryExecute();
             DateTime limit = DateTime.Now.AddSeconds(30);
             while (tab.DbProcessingForm != null && DateTime.Now < limit)
@@ -61,6 +67,12 @@ namespace CalraBex.SQLBrowser.Tests
             }
             Assert.Null(tab.DbProcessingForm);
             return tab;
+        }
+
+        /// <summary>A private member of a form, as its designer wired it.</summary>
+        public static T Member<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         public void Dispose()
@@ -135,6 +147,68 @@ namespace CalraBex.SQLBrowser.Tests
 
             Assert.Equal(new[] { "SELECT * FROM items WHERE id = :id", "UPDATE items SET name = 'a;b' WHERE price > :price" }, statements);
             Assert.Equal(new[] { "id", "price" }, names);
+
+            // '@' は名前の一部として読まれるので、記号の後ろが名前になる
+            AppBase.SplitSql("SELECT * FROM items WHERE id = @id AND name <> '@x' AND price > @price", "@", out names);
+            Assert.Equal(new[] { "id", "price" }, names);
+        }
+
+        [Fact]
+        public void ParameterPaneListsEachMarkerOnceAndRunsWithItsValue()
+        {
+            FormTabPageQuery tab = _browser.RunQuery("SELECT name FROM items WHERE id = @id OR id = @id", t =>
+            {
+                BrowserFixture.Member<ToolStripButton>(t, "tsbToolBarParameter").PerformClick();
+                BrowserFixture.Member<ToolStripButton>(t, "tsbToolBarParameterRefresh").PerformClick();
+                BrowserFixture.Member<ToolStripButton>(t, "tsbToolBarParameterRefresh").PerformClick();
+                DataSetParameters.ParametersRow row = Assert.Single(BrowserFixture.Member<DataSetParameters>(t, "dataSetParameters").Parameters);
+                Assert.Equal("@id", row.Name);
+                DataGridView parameters = BrowserFixture.Member<DataGridView>(t, "dgvParameters");
+                Assert.Equal(1, parameters.RowCount);
+                Assert.Equal("@id", parameters[1, 0].Value);
+                row.Value = "2";
+            });
+
+            Assert.Equal(1, tab.GridCellManager.RowCount);
+            object value;
+            byte state;
+            tab.GridCellManager.GetValue(0, 0, out value, out state);
+            Assert.Equal("みかん", value);
+        }
+
+        [Fact]
+        public void RemovingASelectedResultRowDeletesItFromTheTable()
+        {
+            _browser.Execute("CREATE TABLE removal (id INTEGER PRIMARY KEY, name TEXT); INSERT INTO removal VALUES (1, 'a'); INSERT INTO removal VALUES (2, 'b'); INSERT INTO removal VALUES (3, 'c');");
+            FormTabPageQuery tab = _browser.RunQuery("SELECT id, name FROM removal ORDER BY id");
+            QueryDataGridView grid = BrowserFixture.Member<QueryDataGridView>(tab, "dgvList");
+            grid.CurrentCell = grid[1, 1];
+            grid.Rows[1].Selected = true;
+
+            BrowserFixture.Member<ToolStripButton>(tab, "tsbToolBarRecordRemove").PerformClick();
+
+            Assert.Equal(2L, _browser.Execute("SELECT COUNT(*) FROM removal"));
+            Assert.Null(_browser.Execute("SELECT name FROM removal WHERE id = 2"));
+            Assert.Equal(2, grid.RowCount);
+            Assert.Equal("c", grid[1, 1].Value);
+        }
+
+        [Fact]
+        public void CopiedNullCellPastesAsNullAndTouchesNoOtherRow()
+        {
+            _browser.Execute("CREATE TABLE clip (id INTEGER PRIMARY KEY, note TEXT); INSERT INTO clip VALUES (1, NULL); INSERT INTO clip VALUES (2, 'x'); INSERT INTO clip VALUES (3, 'y');");
+            FormTabPageQuery tab = _browser.RunQuery("SELECT id, note FROM clip ORDER BY id");
+            QueryDataGridView grid = BrowserFixture.Member<QueryDataGridView>(tab, "dgvList");
+            MethodInfo processCmdKey = typeof(QueryDataGridView).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            grid.CurrentCell = grid[1, 0];
+            processCmdKey.Invoke(grid, new object[] { new Message(), Keys.Control | Keys.C });
+            grid.CurrentCell = grid[1, 1];
+            processCmdKey.Invoke(grid, new object[] { new Message(), Keys.Control | Keys.V });
+            Assert.True(tab.Regist());
+
+            Assert.Equal(DBNull.Value, _browser.Execute("SELECT note FROM clip WHERE id = 2"));
+            Assert.Equal("y", _browser.Execute("SELECT note FROM clip WHERE id = 3"));
         }
 
         [Fact]

@@ -104,6 +104,8 @@ namespace CalraBex.SQLBrowser.TabPages
             this.edtQuery.ShowsHRuler = settings.ShowsHRuler;
             this.edtQuery.ShowsLineNumber = settings.ShowsLineNumber;
             this.dgvList.DefaultCellStyle.Font = new Font(settings.DataFontName, settings.DataFontSize);
+            // 行はデータのフォントの文字（日本語を含む）が収まる高さにする（Mono は行に収まらない文字を描かず、表示前の行の高さも合わせない）
+            this.dgvList.RowTemplate.Height = Math.Max(this.dgvList.RowTemplate.Height, TextRenderer.MeasureText("あ", this.dgvList.DefaultCellStyle.Font).Height + 4);
 
             // Mono の DataGridView は結び付けた一覧の新規行で空の行を増やし、行がずれて落ちるので、パラメータの一覧に新規行を出さない
             if (Type.GetType("Mono.Runtime") != null)
