@@ -212,6 +212,18 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void ReplaceAllReplacesEachMatchOnceWhenTheReplacementHoldsTheSearchText()
+        {
+            _browser.DataBase.PerformNewFile(null);
+            FormTabPageQuery tab = _browser.DataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
+            tab.QueryTextEditor.Document.Text = "select id from t where ID = 1";
+
+            tab.PerformReplace(new ReplaceEventArgs(true, true, "id", "id2", false));
+
+            Assert.Equal("select id2 from t where id2 = 1", tab.QueryTextEditor.Document.Text);
+        }
+
+        [Fact]
         public void QueryHistoryPaneListsWhatWasRun()
         {
             _browser.RunQuery("SELECT COUNT(*) FROM items WHERE price > 100");

@@ -39,6 +39,29 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void UndoTakesBackExactlyThePaste()
+        {
+            using (var form = new Form())
+            {
+                var editor = new TextEditor();
+                form.Controls.Add(editor);
+                form.Show();
+                editor.Document.Text = "SELECT abc\r\nFROM t";
+                editor.Document.ClearHistory();
+                editor.Document.SetSelection(10, 10);
+                Clipboard.SetText("xyz");
+
+                editor.Paste();
+                Assert.Equal("SELECT abcxyz\r\nFROM t", editor.Document.Text);
+                editor.Undo();
+                Assert.Equal("SELECT abc\r\nFROM t", editor.Document.Text);
+                editor.Redo();
+                Assert.Equal("SELECT abcxyz\r\nFROM t", editor.Document.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void TabFormControlSelectsAndClosesPages()
         {
             using (var form = new Form())

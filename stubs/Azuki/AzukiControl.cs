@@ -1,7 +1,10 @@
 // Stand-in for the Azuki text editor control (Sgry.Azuki.WinForms.AzukiControl), which no
 // package registry here serves: a RichTextBox that keeps the Azuki members its callers use.
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Sgry.Azuki.Highlighter;
 
@@ -18,6 +21,33 @@ namespace Sgry.Azuki.WinForms
         private bool _writing;
         // 色を塗っている最中（文字列は変わらない）
         private bool _painting;
+        // 元に戻す・やり直す履歴（変更前の文字列）。RichTextBox の履歴は Mono で挿入を 1 文字多く戻すので、自前で持つ
+        private readonly Stack<string> _undo = new Stack<string>();
+        private readonly Stack<string> _redo = new Stack<string>();
+        // 履歴にある最後の文字列
+        private string _lastText = string.Empty;
+        // 文字の入力中（続けて入力した文字はまとめて戻す）
+        private bool _typing;
+        private bool _lastTyping;
+        // 読み取り専用の文書への書込み中（履歴に残さない）
+        private bool _writingReadOnly;
+        private const int WM_PAINT = 0x000F;
+
+        static AzukiControl()
+        {
+            // Mono のテキスト ボックスは字詰めのあるフォントを見つけると、文字の位置をタブの幅を二重に数えて求めるので、
+            // 色分けで分かれた文字がタブの後ろでずれる。字詰めのあるフォントを記録させず、文字ごとの幅で並べさせる
+            FieldInfo kerningFonts = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.Line")?.GetField("kerning_fonts", BindingFlags.NonPublic | BindingFlags.Static);
+            kerningFonts?.SetValue(null, new NoKerningFonts());
+        }
+
+        /// <summary>何も記録しない字詰めフォントの表</summary>
+        private class NoKerningFonts : Hashtable
+        {
+            public override void Add(object key, object value)
+            {
+            }
+        }
 
         public AzukiControl()
         {
@@ -128,12 +158,62 @@ namespace Sgry.Azuki.WinForms
             }
         }
 
+        /// <summary>直前の変更を元に戻す</summary>
+        public new void Undo()
+        {
+            if (_undo.Count == 0) return;
+            _redo.Push(TextCore);
+            Restore(_undo.Pop());
+        }
+
+        /// <summary>元に戻した変更をやり直す</summary>
+        public new void Redo()
+        {
+            if (_redo.Count == 0) return;
+            _undo.Push(TextCore);
+            Restore(_redo.Pop());
+        }
+
+        /// <summary>元に戻す履歴を消す</summary>
+        public new void ClearUndo()
+        {
+            _undo.Clear();
+            _redo.Clear();
+            _lastText = TextCore;
+            _lastTyping = false;
+            base.ClearUndo();
+        }
+
+        // 文字列を戻し、キャレットを戻した部分の後ろに置く
+        private void Restore(string text)
+        {
+            string current = TextCore;
+            int suffix = 0;
+            while (suffix < text.Length && suffix < current.Length && text[text.Length - 1 - suffix] == current[current.Length - 1 - suffix]) suffix++;
+            _lastText = text;
+            _lastTyping = false;
+            Write(() =>
+            {
+                TextCore = text;
+                Select(text.Length - suffix, 0);
+            });
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // 貼り付けのキーは Paste() を通す
             if (keyData == (Keys.Control | Keys.V) || keyData == (Keys.Shift | Keys.Insert))
             {
                 if (!IsReadOnly) Paste();
+                return true;
+            }
+            // 元に戻す・やり直すのキーは自前の履歴を使う
+            if (keyData == (Keys.Control | Keys.Z) || keyData == (Keys.Control | Keys.Y))
+            {
+                if (!IsReadOnly)
+                {
+                    if (keyData == (Keys.Control | Keys.Z)) Undo(); else Redo();
+                }
                 return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
@@ -152,14 +232,23 @@ namespace Sgry.Azuki.WinForms
             {
                 e.Handled = true;
             }
+            else if (!char.IsControl(e.KeyChar))
+            {
+                // 入力した文字はここで文書に入れる（呼び出し側はこの後の文書を見る）
+                _typing = true;
+                _document.Replace(e.KeyChar.ToString());
+                _typing = false;
+                e.Handled = true;
+            }
         }
 
         /// <summary>プログラムから文書を書き換える（読み取り専用でも書ける）</summary>
         internal void Write(Action action, bool changesText = true)
         {
-            bool readOnly = ReadOnly, writing = _writing, painting = _painting;
+            bool readOnly = ReadOnly, writing = _writing, painting = _painting, writingReadOnly = _writingReadOnly;
             _writing = true;
             _painting = painting || !changesText;
+            _writingReadOnly = writingReadOnly || readOnly;
             if (readOnly) ReadOnly = false;
             try
             {
@@ -170,6 +259,7 @@ namespace Sgry.Azuki.WinForms
                 if (readOnly) ReadOnly = true;
                 _writing = writing;
                 _painting = painting;
+                _writingReadOnly = writingReadOnly;
             }
             if (changesText && !writing)
             {
@@ -196,6 +286,14 @@ namespace Sgry.Azuki.WinForms
         {
             if (_painting) return;
             _document.Changed();
+            string text = TextCore;
+            if (text != _lastText && !ReadOnly && !_writingReadOnly)
+            {
+                if (!(_typing && _lastTyping)) _undo.Push(_lastText);
+                _redo.Clear();
+                _lastTyping = _typing;
+            }
+            _lastText = text;
             if (!_writing) Highlight();
             base.OnTextChanged(e);
         }
@@ -203,7 +301,44 @@ namespace Sgry.Azuki.WinForms
         protected override void OnSelectionChanged(EventArgs e)
         {
             base.OnSelectionChanged(e);
-            if (!_writing) OnCaretMoved();
+            if (!_writing)
+            {
+                _lastTyping = false;
+                OnCaretMoved();
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // 画面ができる前に付けた色は Mono では消えるので、付け直す
+            Highlight();
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // Mono の RichTextBox は文字の背景色を描かないので、背景色のある文字（対応する括弧など）を上から描く
+            CharClass[] classes = _document.Classes;
+            if (m.Msg != WM_PAINT || classes == null) return;
+            using (Graphics g = CreateGraphics())
+            {
+                for (int i = 0; i < classes.Length && i < TextLength; i++)
+                {
+                    Color fore, back;
+                    ColorScheme.GetColor(classes[i], out fore, out back);
+                    if (back == ColorScheme.BackColor || back.IsEmpty) continue;
+                    Point position = GetPositionFromCharIndex(i);
+                    string character = TextCore.Substring(i, 1);
+                    SizeF size = g.MeasureString(character, Font, 1000, StringFormat.GenericTypographic);
+                    using (Brush backBrush = new SolidBrush(back))
+                    using (Brush foreBrush = new SolidBrush(fore))
+                    {
+                        g.FillRectangle(backBrush, position.X, position.Y, size.Width, Font.Height);
+                        g.DrawString(character, Font, foreBrush, position.X, position.Y, StringFormat.GenericTypographic);
+                    }
+                }
+            }
         }
 
         private void OnCaretMoved()

@@ -13,6 +13,9 @@ namespace Sgry.Azuki
         // 一括で色分けする間の文字の種類
         private CharClass[] _batch;
 
+        /// <summary>色分けした文字の種類（文字列が変わると消える）</summary>
+        internal CharClass[] Classes { get; private set; }
+
         internal Document(WinForms.AzukiControl owner)
         {
             _owner = owner;
@@ -56,6 +59,7 @@ namespace Sgry.Azuki
         internal void Changed()
         {
             _text = null;
+            Classes = null;
             IsDirty = true;
         }
 
@@ -127,6 +131,7 @@ namespace Sgry.Azuki
                 _batch[index] = klass;
                 return;
             }
+            if (Classes != null && index < Classes.Length) Classes[index] = klass;
             _owner.Write(() =>
             {
                 int start = _owner.SelectionStart, length = _owner.SelectionLength;
@@ -146,6 +151,7 @@ namespace Sgry.Azuki
         {
             CharClass[] classes = _batch;
             _batch = null;
+            Classes = classes;
             _owner.Write(() =>
             {
                 int start = _owner.SelectionStart, length = _owner.SelectionLength;

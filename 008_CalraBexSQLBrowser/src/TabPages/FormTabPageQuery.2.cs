@@ -355,8 +355,8 @@ namespace CalraBex.SQLBrowser.TabPages
             int end = 0;
             int count = 0;
 
-            // With FindAll, begin and end are not read back from the selection and stay 0. Each
-            // pass therefore searches again from the start of the text until nothing matches.
+            // With FindAll, begin and end are not read back from the selection. They start at 0
+            // and each pass continues after the text it has just inserted, until nothing matches.
             do
             {
                 if (!e.FindAll)
@@ -393,6 +393,7 @@ namespace CalraBex.SQLBrowser.TabPages
                     // Places the caret right after the inserted text. The next single-step replace
                     // then continues from there, not inside the new text.
                     doc.SetSelection(sr.Begin + e.ReplaceText.Length, sr.Begin + e.ReplaceText.Length);
+                    begin = end = e.FindNext ? sr.Begin + e.ReplaceText.Length : sr.Begin;
                 }
                 else if (!e.FindAll)
                 {
