@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
@@ -23,7 +25,8 @@ namespace CalraBex.SQLBrowser.Tests
         public BrowserFixture()
         {
             Execute("CREATE TABLE items (id INTEGER PRIMARY KEY, name TEXT, price REAL);"
-                + "INSERT INTO items VALUES (1, 'りんご', 120.5); INSERT INTO items VALUES (2, 'みかん', 80); INSERT INTO items VALUES (3, 'ぶどう', NULL);");
+                + "INSERT INTO items VALUES (1, 'りんご', 120.5); INSERT INTO items VALUES (2, 'みかん', 80); INSERT INTO items VALUES (3, 'ぶどう', NULL);"
+                + "CREATE VIEW v_items AS SELECT name FROM items;");
             Main = new FormMain();
             Main.Show();
             Main.ShowFormDataBase(Provider, ConnectionString, "test", ParameterMaker.Auto);
@@ -221,6 +224,33 @@ namespace CalraBex.SQLBrowser.Tests
             tab.PerformReplace(new ReplaceEventArgs(true, true, "id", "id2", false));
 
             Assert.Equal("select id2 from t where id2 = 1", tab.QueryTextEditor.Document.Text);
+        }
+
+        [Fact]
+        public void RightPressOnAnExplorerNodeBuildsTheMenuForThatNode()
+        {
+            TreeView tree = _browser.DataBase.TreeViewExplorer;
+            Func<string, TreeNode> category = text =>
+            {
+                TreeNode node = tree.Nodes.Find(string.Empty, true).Concat(tree.Nodes.Cast<TreeNode>()).First(n => n.Text == text);
+                node.Expand();
+                return node;
+            };
+            TreeNode table = category("テーブル").Nodes.Cast<TreeNode>().First(n => n.Text == "items");
+            TreeNode view = category("ビュー").Nodes.Cast<TreeNode>().Single(n => n.Text == "v_items");
+            tree.SelectedNode = table;
+            Application.DoEvents();
+
+            Rectangle bounds = view.Bounds;
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 2, bounds.Y + 2, 0) });
+            CancelEventArgs opening = new CancelEventArgs();
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(_browser.DataBase.ContextMenuStripExplorer, new object[] { opening });
+
+            Assert.Same(view, tree.SelectedNode);
+            Assert.False(opening.Cancel);
+            Assert.Equal("ビューの結果を表示（全件）(&S)", _browser.DataBase.ToolStripMenuItemShow.Text);
         }
 
         [Fact]

@@ -86,6 +86,36 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void ClosingTheSelectedRightmostTabLeavesTheOthersSelectable()
+        {
+            using (var form = new Form())
+            {
+                var tabs = new TabFormControl();
+                form.Controls.Add(tabs);
+                form.Show();
+                var pages = new[] { new FormTabPage { Text = "Query1" }, new FormTabPage { Text = "Query2" }, new FormTabPage { Text = "Query3" } };
+                foreach (FormTabPage page in pages)
+                {
+                    tabs.FormTabPages.Add(page);
+                }
+                Assert.Same(pages[2], tabs.SelectedFormTab);
+                var editor = new TextBox();
+                pages[2].Controls.Add(editor);
+                editor.Focus();
+
+                Assert.True(tabs.FormTabPages.Close(pages[2]));
+                Application.DoEvents();
+
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Contains(tabs.SelectedFormTab, new[] { pages[0], pages[1] });
+                Assert.Null(tabs.FormTabPages.CloseAll());
+                Application.DoEvents();
+                Assert.Empty(tabs.TabPages.Cast<TabPage>());
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AutoFilterHeaderCellFiltersTheBindingSource()
         {
             var table = new DataTable();

@@ -64,6 +64,28 @@ namespace CalraBex.UIControls {
             }
         }
 
+        protected override void OnMouseDown( MouseEventArgs e ) {
+            base.OnMouseDown( e );
+            // (Mono の DataGridView は列見出しでのマウス押下を見出しのセルに渡さないので、ここで渡す)
+            HitTestInfo hit = this.HitTest( e.X, e.Y );
+            DataGridViewAutoFilterColumnHeaderCell cell = hit.Type == DataGridViewHitTestType.ColumnHeader ? this.Columns[hit.ColumnIndex].HeaderCell as DataGridViewAutoFilterColumnHeaderCell : null;
+            if( Type.GetType( "Mono.Runtime" ) != null && cell != null ) {
+                Rectangle header = this.GetCellDisplayRectangle( hit.ColumnIndex, -1, false );
+                _droppedDown = cell.PerformMouseDown( new DataGridViewCellMouseEventArgs( hit.ColumnIndex, -1, e.X - header.X, e.Y - header.Y, e ) );
+            }
+        }
+
+        /// <summary>見出しのボタンで値の一覧を開いた（そのクリックでは並べ替えない）</summary>
+        private bool _droppedDown;
+
+        protected override void OnColumnHeaderMouseClick( DataGridViewCellMouseEventArgs e ) {
+            if( _droppedDown ) {
+                _droppedDown = false;
+                return;
+            }
+            base.OnColumnHeaderMouseClick( e );
+        }
+
         /// <summary>
         /// Override method
         /// </summary>

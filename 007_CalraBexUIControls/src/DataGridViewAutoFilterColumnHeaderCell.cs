@@ -172,6 +172,13 @@ namespace CalraBex.UIControls {
             }
         }
 
+        /// <summary>見出しでのマウス押下を渡す（見出しのセルに渡さない Mono の DataGridView 用）</summary>
+        /// <returns>値の一覧を開いたか</returns>
+        internal bool PerformMouseDown(DataGridViewCellMouseEventArgs e) {
+            OnMouseDown(e);
+            return _dropDownList != null && _dropDownList.Visible;
+        }
+
         protected override void OnMouseDown(DataGridViewCellMouseEventArgs e) {
             Rectangle cellBounds = this.DataGridView.GetCellDisplayRectangle(e.ColumnIndex, -1, false);
             Rectangle button = ButtonBounds(new Rectangle(0, 0, cellBounds.Width, cellBounds.Height));

@@ -174,6 +174,10 @@ namespace CalraBex.UIControls {
             }
 
             if (target != null) {
+                // (Mono の TabControl は選択中の最後のタブを外す間、外したタブの番号のまま選択中のタブを読むので、先に手前のタブを選ぶ)
+                if (target == this.SelectedTab && this.SelectedIndex == this.TabPages.Count - 1) {
+                    this.SelectedIndex--;
+                }
                 this.TabPages.Remove(target);
             }
         }

@@ -21,6 +21,13 @@ namespace CalraBex.UIControls {
         int _clicks = 0;
         protected override void OnMouseDown( MouseEventArgs e ) {
             _clicks = e.Clicks;
+            // (Mono は右ボタンを離したとき NodeMouseClick より先にコンテキスト メニューを開くので、押したときに下のノードを選ぶ)
+            if( e.Button == MouseButtons.Right && System.Type.GetType( "Mono.Runtime" ) != null ) {
+                TreeNode node = this.GetNodeAt( e.X, e.Y );
+                if( node != null ) {
+                    this.SelectedNode = node;
+                }
+            }
             base.OnMouseDown( e );
         }
 

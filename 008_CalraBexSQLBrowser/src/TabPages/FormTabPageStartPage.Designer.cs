@@ -78,7 +78,6 @@ namespace CalraBex.SQLBrowser.TabPages
             this.lnkConnection.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lnkConnection.Location = new System.Drawing.Point(24, 256);
             this.lnkConnection.Name = "lnkConnection";
-            this.lnkConnection.Padding = new Padding(20, 0, 0, 0);
             this.lnkConnection.TabIndex = 1;
             this.lnkConnection.TabStop = true;
             this.lnkConnection.Text = "データベースへの接続...";
