@@ -227,6 +227,20 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void FormatLaysOutAShortSelectInTheQueryTab()
+        {
+            // キーワード ファイルはテストの実行ファイルの隣にないので、色分けするキーワードをここで足す
+            _browser.Main.SqlKeywords.AddRange(new[] { "SELECT", "FROM" }.Except(_browser.Main.SqlKeywords).ToList());
+            _browser.DataBase.PerformNewFile(null);
+            FormTabPageQuery tab = _browser.DataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
+            tab.QueryTextEditor.Document.Text = "SELECT * FROM emp";
+
+            BrowserFixture.Member<ToolStripMenuItem>(tab, "tsmiMenuQueryFormat").PerformClick();
+
+            Assert.Equal(new[] { "SELECT", "*", "FROM", "emp" }, tab.QueryTextEditor.Document.Text.Split(new[] { "\r\n" }, StringSplitOptions.None).Select(line => line.Trim()));
+        }
+
+        [Fact]
         public void RightPressOnAnExplorerNodeBuildsTheMenuForThatNode()
         {
             TreeView tree = _browser.DataBase.TreeViewExplorer;

@@ -144,6 +144,15 @@ namespace Sgry.Azuki.WinForms
             _document.SetSelection(anchor, caret);
         }
 
+        /// <summary>範囲を選択する</summary>
+        public new void Select(int start, int length)
+        {
+            // Mono のテキスト ボックスは、新しい終わりが前の選択の終わりと同じ行にあり、開始と同じ桁だと選択を空にする。
+            // 空の選択に色を付けると落ちるので、先に選択を開始の位置に畳む
+            base.Select(start, 0);
+            base.Select(start, length);
+        }
+
         public Point GetPositionFromIndex(int index)
         {
             return GetPositionFromCharIndex(index);
