@@ -57,6 +57,17 @@ namespace CalraBex.SQLBrowser.Tests
                 Assert.Equal("SELECT abc\r\nFROM t", editor.Document.Text);
                 editor.Redo();
                 Assert.Equal("SELECT abcxyz\r\nFROM t", editor.Document.Text);
+
+                // 戻した文字列の終わりが前の文字列の終わりと同じでも、キャレットは変更のあった場所に立つ
+                editor.Document.Text = "abc ";
+                editor.Document.ClearHistory();
+                editor.Document.SetSelection(4, 4);
+                Clipboard.SetText("name ");
+                editor.Paste();
+                editor.Undo();
+                Assert.Equal(4, editor.Document.CaretIndex);
+                editor.Redo();
+                Assert.Equal(9, editor.Document.CaretIndex);
                 form.Close();
             }
         }

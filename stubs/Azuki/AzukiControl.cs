@@ -197,8 +197,11 @@ namespace Sgry.Azuki.WinForms
         private void Restore(string text)
         {
             string current = TextCore;
+            // 共通の後ろは共通の前と重ならない分だけ数える
+            int prefix = 0;
+            while (prefix < text.Length && prefix < current.Length && text[prefix] == current[prefix]) prefix++;
             int suffix = 0;
-            while (suffix < text.Length && suffix < current.Length && text[text.Length - 1 - suffix] == current[current.Length - 1 - suffix]) suffix++;
+            while (suffix < text.Length - prefix && suffix < current.Length - prefix && text[text.Length - 1 - suffix] == current[current.Length - 1 - suffix]) suffix++;
             _lastText = text;
             _lastTyping = false;
             Write(() =>
