@@ -323,8 +323,6 @@ namespace CalraBex.SQLBrowser.Dialog {
 
 			// バージョン情報の取得
 			string strVersion = string.Empty;
-			// Without a file version attribute the version stays empty and the label reads "Name
-			// Version " with nothing after it.
 			object[] objVersion = assembly.GetCustomAttributes( typeof( System.Reflection.AssemblyFileVersionAttribute ) , false );
 			if ( objVersion != null && objVersion.Length > 0 ) {
 				strVersion = ( ( System.Reflection.AssemblyFileVersionAttribute )objVersion[ 0 ] ).Version;
