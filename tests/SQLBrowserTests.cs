@@ -180,6 +180,31 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void ParameterPaneAddButtonGivesARowTheRunUsesAndRemoveButtonDeletesIt()
+        {
+            DataGridView parameters = null;
+            FormTabPageQuery tab = _browser.RunQuery("SELECT name FROM items WHERE id = @id", t =>
+            {
+                BrowserFixture.Member<ToolStripButton>(t, "tsbToolBarParameter").PerformClick();
+                parameters = BrowserFixture.Member<DataGridView>(t, "dgvParameters");
+                BrowserFixture.Member<ToolStripButton>(t, "tsbToolBarParameterAdd").PerformClick();
+                Assert.Equal(1, parameters.RowCount);
+                parameters[1, 0].Value = "@id";
+                parameters[3, 0].Value = "3";
+                parameters.EndEdit();
+            });
+
+            object value;
+            byte state;
+            tab.GridCellManager.GetValue(0, 0, out value, out state);
+            Assert.Equal("ぶどう", value);
+
+            parameters.CurrentCell = parameters[1, 0];
+            BrowserFixture.Member<ToolStripButton>(tab, "tsbToolBarParameterRemove").PerformClick();
+            Assert.Empty(BrowserFixture.Member<DataSetParameters>(tab, "dataSetParameters").Parameters);
+        }
+
+        [Fact]
         public void RemovingASelectedResultRowDeletesItFromTheTable()
         {
             _browser.Execute("CREATE TABLE removal (id INTEGER PRIMARY KEY, name TEXT); INSERT INTO removal VALUES (1, 'a'); INSERT INTO removal VALUES (2, 'b'); INSERT INTO removal VALUES (3, 'c');");

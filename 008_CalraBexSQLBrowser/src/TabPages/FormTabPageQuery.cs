@@ -257,6 +257,15 @@ namespace CalraBex.SQLBrowser.TabPages
         /// <param name="e"></param>
         private void tsbToolBarParameterAdd_Click(object sender, EventArgs e)
 		{
+			// 新規行を出さない一覧（Mono）では、パラメータの行を加えてその行を現在の行にする
+			if (!this.parametersBindingSource.AllowNew)
+			{
+				this.dataSetParameters.Parameters.AddParametersRow(true, string.Empty, "Unicode可変文字列[String]", string.Empty);
+				this.dgvParameters.CurrentCell = this.dgvParameters.Rows[this.dgvParameters.RowCount - 1].Cells[0];
+				this.dgvParameters.CurrentCell.Selected = true;
+				return;
+			}
+
 			if (this.dgvParameters.CurrentRow == null)
 			{
 				return;
@@ -284,6 +293,12 @@ namespace CalraBex.SQLBrowser.TabPages
 		/// <param name="e"></param>
 		private void tsbToolBarParameterRemove_Click(object sender, EventArgs e)
 		{
+			// 新規行を出さない一覧（Mono）は、行がなければ現在の行もない
+			if (this.dgvParameters.CurrentRow == null)
+			{
+				return;
+			}
+
 			// The new row cannot be deleted, so editing it is turned off and the focus moves to
 			// the last real row first.
 			if (this.dgvParameters.CurrentRow.IsNewRow)
@@ -307,6 +322,21 @@ namespace CalraBex.SQLBrowser.TabPages
 
 			// 現在のアクティブコントロールを入力リストへ移動
             this.ActiveControl = this.dgvParameters;
+
+			// Mono の SendKeys はグリッドにキーを送らないので、選択した行を一覧から直接削除する
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				List<object> items = new List<object>();
+				foreach (DataGridViewRow row in this.dgvParameters.SelectedRows)
+				{
+					items.Add(row.DataBoundItem);
+				}
+				foreach (object item in items)
+				{
+					this.parametersBindingSource.Remove(item);
+				}
+				return;
+			}
 
 			// 削除キーを送信する
 			SendKeys.Send("{DELETE}");
