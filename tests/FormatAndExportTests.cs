@@ -39,6 +39,7 @@ namespace CalraBex.SQLBrowser.Tests
                 writer[0, 0] = "ID";
                 writer["B1"] = "名前";
                 writer[1, 0] = "1";
+                writer[1, 1] = "a;b\"c\r\nd";
             }
             string[] lines = File.ReadAllLines(file, Encoding.GetEncoding("Shift_JIS"));
             File.SetAttributes(file, FileAttributes.Normal);
@@ -47,7 +48,7 @@ namespace CalraBex.SQLBrowser.Tests
             Assert.Equal("ID;PWXL;N;E", lines[0]);
             Assert.Contains("B;Y2;X2;D0 0 1 1", lines);
             var cells = lines.Where(l => l.StartsWith("C;")).ToArray();
-            Assert.Equal(new[] { "C;Y1;X1;K\"ID\"", "C;X2;K\"名前\"", "C;Y2;X1;K\"1\"", "C;X2;K\"\"" }, cells);
+            Assert.Equal(new[] { "C;Y1;X1;K\"ID\"", "C;X2;K\"名前\"", "C;Y2;X1;K\"1\"", "C;X2;K\"a;;b\"\"c\x1B :d\"" }, cells);
             Assert.Equal("E", lines.Last());
         }
 

@@ -43,8 +43,8 @@ namespace CalraBex.Excel
 
         public void Dispose()
         {
-            // Workbooks are closed before the application object is released. Releasing the
-            // application does not call Quit, so the Excel process may remain running.
+            // Workbooks are closed before the application object is released. Quit ends the
+            // Excel process that the constructor started.
             if (this._workbooks != null)
             {
                 this._workbooks.Dispose();
@@ -52,6 +52,12 @@ namespace CalraBex.Excel
 
             if (this._comObject != null)
             {
+                this._comObject.GetType().InvokeMember("Quit",
+                                                BindingFlags.InvokeMethod,
+                                                null,
+                                                this._comObject,
+                                                null);
+
                 Marshal.FinalReleaseComObject(this._comObject);
 
                 this._comObject = null;

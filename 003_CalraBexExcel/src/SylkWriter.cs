@@ -217,15 +217,19 @@ namespace CalraBex.Excel
                     strBuilder.Append(j + 1);
                     strBuilder.Append(";K\"");
                     // Each value is written inside quotes, so it is stored as text. A cell never
-                    // set holds DBNull, which appends as an empty string. Values are not escaped,
-                    // so any quote inside a value stays as it is.
-                    strBuilder.Append(this._dtSylk.Rows[i][j]);
+                    // set holds DBNull, which appends as an empty string. Quotes and semicolons
+                    // are doubled and line breaks become the SYLK line feed (ESC " :").
+                    strBuilder.Append(Convert.ToString(this._dtSylk.Rows[i][j]).Replace("\"", "\"\"").Replace(";", ";;")
+                        .Replace("\r\n", "\n").Replace('\r', '\n').Replace("\n", "\x1B :"));
                     strBuilder.AppendLine("\"");
                 }
             }
 
             // The file must end with the E record; nothing may be appended after it.
             strBuilder.AppendLine("E");
+
+            // 前回作った隠しファイルは上書きできないので、属性を戻してから書き込む
+            if (File.Exists(_fileName)) File.SetAttributes(_fileName, FileAttributes.Normal);
 
             // 普通に保存をすると日本語Windowsだと文字化けするのでShift_JISで保存する
             File.WriteAllText(_fileName, strBuilder.ToString(), Encoding.GetEncoding("Shift_JIS"));

@@ -56,17 +56,22 @@ namespace CalraBex.Excel
             {
                 // Close takes no arguments here, so Excel decides how to handle unsaved changes.
                 // Set DisplayAlerts first to suppress any prompt.
-                this._comObject.GetType().InvokeMember("Close",
-                                                BindingFlags.InvokeMethod,
-                                                null,
-                                                this._comObject,
-                                                null);
-                
-                // FinalReleaseComObject drops every runtime-callable reference, so any other
-                // holder of this workbook object loses it too.
-                Marshal.FinalReleaseComObject(this._comObject);
+                try
+                {
+                    this._comObject.GetType().InvokeMember("Close",
+                                                    BindingFlags.InvokeMethod,
+                                                    null,
+                                                    this._comObject,
+                                                    null);
+                }
+                finally
+                {
+                    // FinalReleaseComObject drops every runtime-callable reference, so any other
+                    // holder of this workbook object loses it too. It runs even when Close fails.
+                    Marshal.FinalReleaseComObject(this._comObject);
 
-                this._comObject = null;
+                    this._comObject = null;
+                }
             }
         }
 
@@ -133,18 +138,12 @@ namespace CalraBex.Excel
         /// </summary>
         public void Save()
         {
-            // Failures are swallowed, so a Save that did not happen is not reported to the caller.
-            try
-            {
-                this._comObject.GetType().InvokeMember("Save",
-                                BindingFlags.InvokeMethod,
-                                null,
-                                this._comObject,
-                                null);
-            }
-            catch
-            {
-            }
+            // A failed Save throws to the caller.
+            this._comObject.GetType().InvokeMember("Save",
+                            BindingFlags.InvokeMethod,
+                            null,
+                            this._comObject,
+                            null);
         }
 
         /// <summary>
@@ -153,23 +152,17 @@ namespace CalraBex.Excel
         /// <param name="fileName"></param>
         public void SaveAs(string fileName)
         {
-            // Failures are swallowed here as well, for example when the path is invalid or the
+            // A failed SaveAs throws to the caller, for example when the path is invalid or the
             // user cancels an overwrite prompt.
-            try
-            {
-                Object[] param = new Object[1];
+            Object[] param = new Object[1];
 
-                param[0] = fileName;
+            param[0] = fileName;
 
-                this._comObject.GetType().InvokeMember("SaveAs",
-                                BindingFlags.InvokeMethod,
-                                null,
-                                this._comObject,
-                                param);
-            }
-            catch
-            {
-            }
+            this._comObject.GetType().InvokeMember("SaveAs",
+                            BindingFlags.InvokeMethod,
+                            null,
+                            this._comObject,
+                            param);
         }
 
         #region プロパティ

@@ -100,8 +100,8 @@ namespace CalraBex.Excel
         /// <returns></returns>
         public Worksheet this[int index]
         {
-            // Returns this same instance after switching it to the indexed sheet. Any Range,
-            // Cells, Columns or Rows wrapper taken earlier still holds the old sheet's object.
+            // Returns this same instance after switching it to the indexed sheet. The Range,
+            // Cells, Columns and Rows wrappers are made again for the new sheet.
             get
             {
                 this.CreateComObject(index);
@@ -119,11 +119,14 @@ namespace CalraBex.Excel
         {
             if (this._comObject != null)
             {
-                // The previous sheet is released before switching, so only one sheet object is
-                // held at a time.
-                Marshal.FinalReleaseComObject(this._comObject);
+                // The previous sheet and the wrappers taken from it are released before switching,
+                // so only one sheet object is held at a time.
+                this.Dispose();
 
-                this._comObject = null;
+                this._range = null;
+                this._cells = null;
+                this._columns = null;
+                this._rows = null;
             }
 
             Object[] param = new Object[1];
@@ -143,7 +146,7 @@ namespace CalraBex.Excel
 
         /// <summary>
         /// Child wrappers capture the sheet's COM object when first created. Access them only after
-        /// selecting a sheet with the indexer.
+        /// selecting a sheet with the indexer; selecting another sheet makes them again.
         /// </summary>
         public Range Range
         {
