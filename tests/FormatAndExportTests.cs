@@ -28,6 +28,11 @@ namespace CalraBex.SQLBrowser.Tests
             Assert.Contains(lines, l => l.Trim().StartsWith("WHERE"));
             Assert.Contains(lines, l => l.Trim().StartsWith("UPDATE"));
             Assert.DoesNotContain("select", formatted);
+
+            // SELECT followed directly by a bracket, and a literal holding a doubled quote
+            string bracket = new SqlFormatter(rule).Format("select(a), 'it''s' from t");
+            Assert.Contains(bracket.Split(new[] { "\r\n" }, System.StringSplitOptions.None), l => l.Trim() == "a");
+            Assert.Contains("'it''s'", bracket);
         }
 
         [Fact]

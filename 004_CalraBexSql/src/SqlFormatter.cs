@@ -361,14 +361,16 @@ namespace CalraBex.Sql
 
                             Indent += 1;
 
-                            i += this.InsertReturnAndIndent(collection, i + 1, Indent);
+                            int returnCount = this.InsertReturnAndIndent(collection, i + 1, Indent);
+                            i += returnCount;
 
                             // SELECT - 個別にカラムを取ってくるのでColumn_Endの書式も合わせる必要がある。
                             if (this._rule.CommaEndOfLineType == CommaEndOfLineType.Before)
                             {
-                                // i + 2 passes the SELECT and the break after it, so the two-space
-                                // pad lands before the first column.
-                                i += 2;
+                                // This passes the SELECT and the break after it (an inserted break
+                                // is already passed), so the two-space pad lands before the first
+                                // column.
+                                i += 2 - returnCount;
                                 collection.Insert(i, new SqlToken(SqlTokenType.Space, "  "));
                             }
                         }
@@ -641,7 +643,7 @@ namespace CalraBex.Sql
                     SqlToken joinSql2Space = (SqlToken)collection[i - 3];
                     SqlToken joinSql3 = (SqlToken)collection[i - 4];
 
-                    if (joinSql3.Text.Equals("(") && joinSql2Space.Text.Trim().Equals(string.Empty)
+                    if (joinSql3.Text.Equals("(") && joinSql2.Text.Equals("+") && joinSql2Space.Text.Trim().Equals(string.Empty)
                         && joinSql1Space.Text.Trim().Equals(string.Empty) && joinSql1.Text.Equals(")")
                         )
                     {
@@ -1579,15 +1581,19 @@ namespace CalraBex.Sql
                     this._position++;
 
                     string str = "'";
+                    int quoteCount = 1;
 
-                    // A literal ends at the next quote; a doubled quote such as 'it''s' is
-                    // therefore split into two Value tokens that sit next to each other.
+                    // A literal ends at a quote that is not doubled; a doubled quote such as
+                    // 'it''s' stays inside the one Value token.
                     do
                     {
                         this._character = this._before[this._position];
                         str += this._character;
                         this._position++;
-                    } while (this._character != '\'' && this._position < this._before.Length);
+                        if (this._character == '\'') quoteCount++;
+                    } while ((this._character != '\'' || quoteCount % 2 == 1
+                              || (this._position < this._before.Length && this._before[this._position] == '\''))
+                             && this._position < this._before.Length);
 
                     // SQLリテラルトークンを返す
                     return new SqlToken(SqlTokenType.Value, str, position);
