@@ -219,6 +219,17 @@ namespace CalraBex.SQLBrowser.Tests
             Assert.Null(_browser.Execute("SELECT name FROM removal WHERE id = 2"));
             Assert.Equal(2, grid.RowCount);
             Assert.Equal("c", grid[1, 1].Value);
+
+            // 書き込む前の新しい行を削除すると、何も書き込まれず、その値は次の新しい行に残らない
+            tab.GridCellManager.SetValue(1, 2, "d");
+            tab.GridCellManager.RemoveRow(2, false);
+            string resultText;
+            tab.GridCellManager.Regist(tab.ProviderFactory, tab.Connection, tab.Transaction, "removal", ParameterMaker.Auto, out resultText);
+            object value;
+            byte state;
+            tab.GridCellManager.GetValue(1, 2, out value, out state);
+            Assert.Null(value);
+            Assert.Equal(2L, _browser.Execute("SELECT COUNT(*) FROM removal"));
         }
 
         [Fact]

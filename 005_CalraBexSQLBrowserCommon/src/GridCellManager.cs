@@ -313,11 +313,11 @@ namespace CalraBex.SQLBrowser.Common
       // 行の状態を取得
       if( ( _rowStates[internalRowIndex] ) != null )
       {
-        // Removing the state of an unsaved new row discards it completely. Its cell values are
-        // left in _cellValues.
+        // Removing the state and the cell values of an unsaved new row discards it completely.
         if( _rowStates[internalRowIndex].RowState == DataRowState.Added )
         {
           _rowStates.RemoveAtRowIndex( internalRowIndex );
+          _cellValues.RemoveAll( item => item.RowIndex == internalRowIndex );
         }
         else
         {
@@ -416,8 +416,8 @@ namespace CalraBex.SQLBrowser.Common
               isNewRow = true;
             }
 
-            // Added状態、またはセルが1つ以下ならば削除する
-            if( _rowStates[internalRowIndex].RowState == DataRowState.Added || collectionList[collectionIndex].Count <= 1 )
+            // Added状態、またはセルが残っていなければ削除する
+            if( _rowStates[internalRowIndex].RowState == DataRowState.Added || ! _cellValues.Exists( item => item.RowIndex == internalRowIndex ) )
             {
               _rowStates.RemoveAtRowIndex( internalRowIndex );
             }
