@@ -89,9 +89,18 @@ namespace CalraBex.SQLBrowser.Tests
                 tabs.SelectedFormTab = first;
                 Assert.Same(first, tabs.SelectedFormTab);
 
+                // FormClosed のハンドラーはまだ破棄されていないページを見る
+                bool disposedWhenClosed = true;
+                first.FormClosed += (s, e) => disposedWhenClosed = first.IsDisposed;
                 Assert.True(tabs.FormTabPages.Close(first));
+                Assert.False(disposedWhenClosed);
                 Assert.Single(tabs.TabPages.Cast<TabPage>());
                 Assert.Same(second, tabs.SelectedFormTab);
+
+                // フォームのないタブがあっても、ページの名前はそのタブに移る
+                tabs.TabPages.Insert(0, new TabPage("空"));
+                second.Text = "Query2b";
+                Assert.StartsWith("Query2b", tabs.TabPages[1].Text);
                 form.Close();
             }
         }
@@ -119,6 +128,14 @@ namespace CalraBex.SQLBrowser.Tests
 
                 Assert.Equal(2, tabs.TabPages.Count);
                 Assert.Contains(tabs.SelectedFormTab, new[] { pages[0], pages[1] });
+
+                // 閉じるのを取り消したページで止まり、その前の閉じたページはコレクションからも外れる
+                FormClosingEventHandler keep = (s, e) => e.Cancel = true;
+                pages[1].FormClosing += keep;
+                Assert.Same(pages[1], tabs.FormTabPages.CloseAll());
+                Assert.Equal(new[] { pages[1] }, tabs.FormTabPages);
+                Assert.Single(tabs.TabPages.Cast<TabPage>());
+                pages[1].FormClosing -= keep;
                 Assert.Null(tabs.FormTabPages.CloseAll());
                 Application.DoEvents();
                 Assert.Empty(tabs.TabPages.Cast<TabPage>());

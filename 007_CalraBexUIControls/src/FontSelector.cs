@@ -159,6 +159,7 @@ namespace CalraBex.UIControls
                     this.cmbFont.Items.Add(family.Name);
                 }
             }
+            fonts.Dispose();
         }
 
         [Browsable(false)]

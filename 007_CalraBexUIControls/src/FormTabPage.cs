@@ -114,7 +114,7 @@ namespace CalraBex.UIControls
 		/// <param name="e"></param>
 		internal void PerformFormClosed(FormClosedEventArgs  e)
 		{
-			// Raises FormClosed for the hosted page after the host has removed it.
+			// Raises FormClosed for the hosted page before the host disposes it.
 			OnFormClosed(e);
 		}
 

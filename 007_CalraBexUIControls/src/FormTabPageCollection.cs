@@ -97,10 +97,10 @@ namespace CalraBex.UIControls
                 return false;
             }
 
-            // Removal and disposal happen before FormClosed is raised, so FormClosed handlers run
-            // on an already disposed page.
-            this.Remove(item);
+            // FormClosed is raised before removal and disposal, so FormClosed handlers still see
+            // the page.
             item.PerformFormClosed(new FormClosedEventArgs(CloseReason.None));
+            this.Remove(item);
             return true;
         }
 
@@ -135,8 +135,9 @@ namespace CalraBex.UIControls
                 if (ce.Cancel)
                 {
                     // Stops at the first page whose closing is cancelled and returns it. Pages
-                    // before it are already removed from the tabs and disposed but stay in this
-                    // list, because base.Clear is not reached.
+                    // before it are already removed from the tabs and disposed, so they leave
+                    // this list too.
+                    this.RemoveRange(0, this.IndexOf(page));
                     return page;
                 }
 

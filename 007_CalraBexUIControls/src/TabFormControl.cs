@@ -102,7 +102,7 @@ namespace CalraBex.UIControls {
                 // A form page not in FormTabPages is ignored and the selection stays as it was.
                 if (this.FormTabPages.Contains(value)) {
                     foreach (TabPage tab in this.TabPages) {
-                        if ((object)tab.Controls[0] == (object)value) {
+                        if (tab.Controls.Count > 0 && (object)tab.Controls[0] == (object)value) {
                             this.SelectedTab = tab;
                             break;
                         }
@@ -148,6 +148,8 @@ namespace CalraBex.UIControls {
             // its right end.
             TabPage tabPage = new TabPage(formPage.Text + PaddingText);
             tabPage.Controls.Add(formPage);
+            // The tab is disposed with its form page, unless the tab is what disposes the page.
+            formPage.Disposed += (s, args) => { if (!tabPage.Disposing) tabPage.Dispose(); };
             this.TabPages.Add(tabPage);
 
             // Docking and showing happen after the page is parented to the tab, so it fills the
@@ -167,7 +169,7 @@ namespace CalraBex.UIControls {
             FormTabPage formPage = e.FormTabPage;
             TabPage target = null;
             foreach (TabPage tabPage in this.TabPages) {
-                if (tabPage.Controls[0] == formPage) {
+                if (tabPage.Controls.Count > 0 && tabPage.Controls[0] == formPage) {
                     target = tabPage;
                     break;
                 }
@@ -189,7 +191,7 @@ namespace CalraBex.UIControls {
         /// <param name="e"></param>
         private void FormTabPageTextChanged(object sender, EventArgs e) {
             foreach (TabPage tabPage in this.TabPages) {
-                if (tabPage.Controls[0] == sender) {
+                if (tabPage.Controls.Count > 0 && tabPage.Controls[0] == sender) {
                     tabPage.Text = ((FormTabPage)sender).Text + PaddingText;
                     break;
                 }
@@ -223,7 +225,7 @@ namespace CalraBex.UIControls {
 
                         }
                         else {
-                            this.TabPages.Remove(this.SelectedTab);
+                            this.TabPages.RemoveAt(index);
                         }
 
                         // After a close, selection goes back to the oldest of the last three

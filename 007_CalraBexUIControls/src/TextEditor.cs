@@ -354,7 +354,7 @@ namespace CalraBex.UIControls
 			localListSuggest = _listSuggest.PointToScreen(_listSuggest.ClientRectangle.Location);
 			// Running past the bottom of the working area puts the list above the anchor line
 			// instead; the offset is recomputed from a Y of zero the same way as before.
-			if (localListSuggest.Y + _listSuggest.Height > scrBounds.Height)
+			if (localListSuggest.Y + _listSuggest.Height > scrBounds.Bottom)
 			{
 				_listSuggest.Location = new Point(_listSuggest.Location.X, 0);
 				localListSuggest = _listSuggest.PointToScreen(_listSuggest.ClientRectangle.Location);
@@ -365,11 +365,11 @@ namespace CalraBex.UIControls
 
 
 			// 右側はみ出し調整
-			if (localListSuggest.X + _listSuggest.Width > scrBounds.Width)
+			if (localListSuggest.X + _listSuggest.Width > scrBounds.Right)
 			{
-				// The overflow past the screen's right edge, e.g. list end at 1300 against a width
-				// of 1280 gives 20, shifts the list left by that much.
-				int widthDiff = (localListSuggest.X + _listSuggest.Width) - scrBounds.Width;
+				// The overflow past the screen's right edge, e.g. list end at 1300 against a right
+				// edge of 1280 gives 20, shifts the list left by that much.
+				int widthDiff = (localListSuggest.X + _listSuggest.Width) - scrBounds.Right;
 				_listSuggest.Location = new Point(0, _listSuggest.Location.Y);
 				localListSuggest = _listSuggest.PointToScreen(_listSuggest.ClientRectangle.Location);
 				_listSuggest.Location = new Point(loc.X + (localWindow.X - localListSuggest.X) - widthDiff, _listSuggest.Location.Y);

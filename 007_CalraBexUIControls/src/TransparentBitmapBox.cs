@@ -63,8 +63,10 @@ namespace CalraBex.UIControls
             set
             {
                 // The setter stores a copy, so MakeTransparent during paint never alters the
-                // caller's bitmap. A null value throws here.
+                // caller's bitmap. A null value throws here. The previous copy is disposed.
+                Bitmap bitmap = this._bitmap;
                 this._bitmap = new Bitmap(value);
+                if (bitmap != null) bitmap.Dispose();
             }
         }
 
@@ -97,6 +99,7 @@ namespace CalraBex.UIControls
 
         protected override void OnPaint(PaintEventArgs pe)
         {
+            base.OnPaint(pe);
             try
             {
                 if (!this.DesignMode)

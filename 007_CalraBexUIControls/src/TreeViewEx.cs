@@ -15,8 +15,8 @@ namespace CalraBex.UIControls {
 
         #region Override methods
         /// <summary>
-        /// Click count of the last mouse press. It is reset after cancelling one toggle, so a later
-        /// keyboard expand or collapse goes through.
+        /// Click count of the last mouse press. It is reset after cancelling one toggle and when the
+        /// button is released, so a later keyboard expand or collapse goes through.
         /// </summary>
         int _clicks = 0;
         protected override void OnMouseDown( MouseEventArgs e ) {
@@ -29,6 +29,11 @@ namespace CalraBex.UIControls {
                 }
             }
             base.OnMouseDown( e );
+        }
+
+        protected override void OnMouseUp( MouseEventArgs e ) {
+            _clicks = 0;
+            base.OnMouseUp( e );
         }
 
         protected override void OnBeforeExpand( TreeViewCancelEventArgs e ) {
