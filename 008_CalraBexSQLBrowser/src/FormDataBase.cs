@@ -292,9 +292,8 @@ namespace CalraBex.SQLBrowser
             // 処理中のフォームが存在するときは閉じない
             if (this.DbProcessingForm != null)
             {
-                // Only a busy tab of this window is brought to the front and blocks the close.
-                // When the busy form is this window itself, the method returns without cancelling
-                // and without disconnecting.
+                // A busy tab of this window is brought to the front and blocks the close. When the
+                // busy form is this window itself, the close is blocked in the same way.
                 if (this.DbProcessingForm is FormTabPage)
                 {
                     if (this.TabForm.Contains(this.DbProcessingForm))
@@ -303,6 +302,11 @@ namespace CalraBex.SQLBrowser
                         MessageBox.Show(Messages.W000002, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         e.Cancel = true;
                     }
+                }
+                else
+                {
+                    MessageBox.Show(Messages.W000002, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    e.Cancel = true;
                 }
                 return;
             }

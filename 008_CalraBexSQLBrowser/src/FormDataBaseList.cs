@@ -107,7 +107,7 @@ namespace CalraBex.SQLBrowser
         {
             // Re-selecting the node already listed is a no-op, so filters and column widths the
             // user set stay in place. When no database window is active the grid is always cleared
-            // instead.
+            // instead, and the listed node is forgotten.
             if (TreeViewExplorer != null && _selectedNode == TreeViewExplorer.SelectedNode) return;
             // The filter is removed before DataSource is set to null so it is not left applied to
             // a grid whose bound table is about to change.
@@ -116,6 +116,7 @@ namespace CalraBex.SQLBrowser
             this.dgvList.Rows.Clear();
             this.dgvList.Columns.Clear();
             this.dgvList.Visible = false;
+            _selectedNode = null;
             if (TreeViewExplorer == null) return;
             // The cast assumes every node in the explorer tree is a TreeNodeEx. If nothing is
             // selected this is null and the Id check below throws.

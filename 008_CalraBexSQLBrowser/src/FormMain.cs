@@ -199,7 +199,7 @@ namespace CalraBex.SQLBrowser
             try
             {
                 // The list is cleared before reading. A read or decrypt failure therefore leaves
-                // it empty or partly filled, with no error shown.
+                // it empty or partly filled, and the error is shown.
                 this.DataSetConnection.Connection.Clear();
 
                 string path = AppBase.GetUserConfigPath() + "user.connection.config";
@@ -220,8 +220,9 @@ namespace CalraBex.SQLBrowser
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, Messages.E000005Format(ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -669,7 +670,7 @@ namespace CalraBex.SQLBrowser
             {
                 MessageBox.Show(AppBase.FormMain, Messages.E000004Format(ex.Message)
                     , Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return true;
+                return false;
             }
 
             this.tsmiMenuTransactionBegin.Enabled = true;
@@ -871,6 +872,7 @@ namespace CalraBex.SQLBrowser
                         }
 
                         // プロバイダーを設定
+                        row = null;
                         foreach (DataSetFactoryClass.FactoryClassRow item in dt)
                         {
                             if (provider == item.Invariant)
@@ -1277,6 +1279,7 @@ namespace CalraBex.SQLBrowser
                 MessageBox.Show(ex.Message, "データベースの情報"
                     , MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            dlg.Dispose();
         }
 
         /// <summary>

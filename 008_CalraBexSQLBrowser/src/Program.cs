@@ -40,11 +40,10 @@ namespace CalraBex.SQLBrowser
                         Notifiy.Notifiy notifiy = Client.Connect();
                         notifiy.FileNames = fileNames;
                         notifiy.PerformFileAdd();
+                        return;
                     }
                     catch { }
-                    // Exits even when the hand-over throws, so the files are silently lost rather
-                    // than opened in a new window.
-                    return;
+                    // When the hand-over throws, the files are opened in a new window instead.
                 }
             }
 

@@ -194,12 +194,12 @@ namespace CalraBex.SQLBrowser.Base
             // Returns the first line ending found. Example: "a", LF, "b", CR, LF returns LF.
             int length = doc.Length;
 
-            // The loop stops one short of the end so doc[i + 1] is always in range.
-            for (int i = 0; i < length - 1; i++)
+            // The last character is examined too; doc[i + 1] is read only when it exists.
+            for (int i = 0; i < length; i++)
             {
                 if (doc[i] == '\r' /* CR */ )
                 {
-                    if (doc[i + 1] == '\n' /* LF */ ) return "\r\n";
+                    if (i + 1 < length && doc[i + 1] == '\n' /* LF */ ) return "\r\n";
                     else return "\r";
                 }
                 else if (doc[i] == '\n')

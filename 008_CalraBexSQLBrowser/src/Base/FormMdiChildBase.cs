@@ -103,8 +103,7 @@ namespace CalraBex.SQLBrowser.Base
         public virtual Form DbProcessingForm
         {
             // Returns this form only when it is registered in the main form's processing list, and
-            // null otherwise. The setter adds the given form at most once, and it is never removed
-            // here.
+            // null otherwise. The setter adds the given form at most once; null removes this form.
             get 
             {
                 if (this.DesignMode)
@@ -127,7 +126,11 @@ namespace CalraBex.SQLBrowser.Base
             }
             set
             {
-                if (!AppBase.FormMain.DbProcessingFormList.Contains(value))
+                if (value == null)
+                {
+                    AppBase.FormMain.DbProcessingFormList.Remove(this);
+                }
+                else if (!AppBase.FormMain.DbProcessingFormList.Contains(value))
                 {
                     AppBase.FormMain.DbProcessingFormList.Add(value);
                 }

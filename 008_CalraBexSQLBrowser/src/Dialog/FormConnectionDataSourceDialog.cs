@@ -45,6 +45,11 @@ namespace CalraBex.SQLBrowser.Dialog
                 }
                 index++;
             }
+            // 一致するデータ ソースがなければ先頭を選ぶ（一覧が空なら何も選ばない）
+            if (index >= this.lstDataSource.Items.Count)
+            {
+                index = this.lstDataSource.Items.Count > 0 ? 0 : -1;
+            }
             this.lstDataSource.SelectedIndex = index;
         }
 

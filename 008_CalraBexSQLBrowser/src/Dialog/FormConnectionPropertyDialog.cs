@@ -407,6 +407,7 @@ namespace CalraBex.SQLBrowser.Dialog
                         // the builder left as it was.
                         if (result != DialogResult.OK)
                         {
+                            loginDialog.Dispose();
                             return;
                         }
 
@@ -415,6 +416,7 @@ namespace CalraBex.SQLBrowser.Dialog
                             loginDialog.UserName,
                             loginDialog.Password,
                             ref connectionString);
+                        loginDialog.Dispose();
 
                         // The credentials typed into the login dialog are written back into the
                         // builder, so they stay in the grid and are also kept by a later OK or
@@ -423,6 +425,7 @@ namespace CalraBex.SQLBrowser.Dialog
                         // The builder is assigned to SelectedObject again so the grid reloads the
                         // changed values.
                         this.pgdConnection.SelectedObject = this._connectionBuilder;
+                        this.txtConnectionString.Text = GetMaskedConnectionString();
                     }
                 }
 
@@ -548,8 +551,10 @@ namespace CalraBex.SQLBrowser.Dialog
                         // "Port" and value "1" gives "Server=a;Port=1".
                         connectionString += ";";
                     }
-                    // 指定された項目名と項目値を接続文字列に追加
-                    connectionString = connectionString + dlg.ItemNameText + "=" + dlg.ItemValueText;
+                    // 指定された項目名と項目値を接続文字列に追加（値の ; = " などは接続文字列の書式で囲む）
+                    System.Text.StringBuilder builder = new System.Text.StringBuilder(connectionString);
+                    DbConnectionStringBuilder.AppendKeyValuePair(builder, dlg.ItemNameText, dlg.ItemValueText);
+                    connectionString = builder.ToString();
                     // プロパティ表へ反映
                     this._connectionBuilder.ConnectionString = connectionString;
                     this._connectionBuilderDisplay.ConnectionString = connectionString;
@@ -562,6 +567,7 @@ namespace CalraBex.SQLBrowser.Dialog
                     MessageBox.Show((IWin32Window)AppBase.FormMain, exp.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            dlg.Dispose();
         }
         #endregion
 

@@ -51,7 +51,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.btnAdd.Location = new System.Drawing.Point(94, 99);
       this.btnAdd.Name = "btnAdd";
       this.btnAdd.Size = new System.Drawing.Size(88, 23);
-      this.btnAdd.TabIndex = 2;
+      this.btnAdd.TabIndex = 4;
       this.btnAdd.Text = "追加(&A)";
       this.btnAdd.UseVisualStyleBackColor = true;
       // 
@@ -61,7 +61,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.btnCancel.Location = new System.Drawing.Point(188, 99);
       this.btnCancel.Name = "btnCancel";
       this.btnCancel.Size = new System.Drawing.Size(88, 23);
-      this.btnCancel.TabIndex = 3;
+      this.btnCancel.TabIndex = 5;
       this.btnCancel.Text = "キャンセル";
       this.btnCancel.UseVisualStyleBackColor = true;
       // 
@@ -71,7 +71,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.lblItemNameText.Location = new System.Drawing.Point(12, 48);
       this.lblItemNameText.Name = "lblItemNameText";
       this.lblItemNameText.Size = new System.Drawing.Size(59, 12);
-      this.lblItemNameText.TabIndex = 2;
+      this.lblItemNameText.TabIndex = 0;
       this.lblItemNameText.Text = "項目名(&N):";
       // 
       // txtItemNameText
@@ -79,7 +79,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.txtItemNameText.Location = new System.Drawing.Point(77, 45);
       this.txtItemNameText.Name = "txtItemNameText";
       this.txtItemNameText.Size = new System.Drawing.Size(199, 19);
-      this.txtItemNameText.TabIndex = 0;
+      this.txtItemNameText.TabIndex = 1;
       // 
       // lblInfo
       // 
@@ -95,7 +95,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.txtItemValueText.Location = new System.Drawing.Point(77, 70);
       this.txtItemValueText.Name = "txtItemValueText";
       this.txtItemValueText.Size = new System.Drawing.Size(199, 19);
-      this.txtItemValueText.TabIndex = 1;
+      this.txtItemValueText.TabIndex = 3;
       // 
       // lblItemValueText
       // 
@@ -103,7 +103,7 @@ namespace CalraBex.SQLBrowser.Dialog
       this.lblItemValueText.Location = new System.Drawing.Point(12, 73);
       this.lblItemValueText.Name = "lblItemValueText";
       this.lblItemValueText.Size = new System.Drawing.Size(59, 12);
-      this.lblItemValueText.TabIndex = 7;
+      this.lblItemValueText.TabIndex = 2;
       this.lblItemValueText.Text = "項目値(&V):";
       // 
       // FormItemAddDialog

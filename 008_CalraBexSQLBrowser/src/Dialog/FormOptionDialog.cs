@@ -224,8 +224,10 @@ namespace CalraBex.SQLBrowser.Dialog
                         // only routes a missing shell\open key into the same catch.
                         RegistryKey rootKey = Registry.ClassesRoot.OpenSubKey(rootKeyName);
                         RegistryKey shellKey = rootKey.OpenSubKey(@"shell\open");
+                        rootKey.Close();
                         if (shellKey != null)
                         {
+                            shellKey.Close();
                             _associateEnabled.Add(true);
                         }
                         else
@@ -650,10 +652,9 @@ namespace CalraBex.SQLBrowser.Dialog
                     if (_chkAssociateList[i].Checked)
                     {
                         //コマンド登録
-                        typeKey = typeKey.CreateSubKey(@"shell\open");
-                        typeKey = typeKey.CreateSubKey("command");
-                        typeKey.SetValue(string.Empty, cmdStr);
-                        typeKey.Close();
+                        RegistryKey commandKey = typeKey.CreateSubKey(@"shell\open\command");
+                        commandKey.SetValue(string.Empty, cmdStr);
+                        commandKey.Close();
 
                         //アイコン登録
                         RegistryKey iconKey = Registry.ClassesRoot.CreateSubKey(keyStr + @"\DefaultIcon");
@@ -661,6 +662,7 @@ namespace CalraBex.SQLBrowser.Dialog
                         iconKey.SetValue("", Application.ExecutablePath + ",1");
                         iconKey.Close();
                     }
+                    typeKey.Close();
                 }
 
                 //シェルに登録情報更新（アイコンの更新）

@@ -218,14 +218,16 @@ namespace CalraBex.SQLBrowser.Dialog
                         WindowsAPI.SHGetFileInfo("*" + Path.GetExtension(tabPage.FileName), 0,
                                                ref shinfo, (uint)Marshal.SizeOf(shinfo),
                                                SHGFI_ICON | SHGFI_SMALLICON | SHGFI_USEFILEATTRIBUTES);
-                        // The shell hands over an icon handle; the Icon wrapper is disposed right
-                        // after drawing so each repaint does not keep a new one alive.
+                        // The shell hands over an icon handle; the Icon wrapper is disposed and the
+                        // handle destroyed right after drawing so each repaint does not keep a new
+                        // one alive.
                         Icon icon = Icon.FromHandle(shinfo.hIcon);
                         // The icon is drawn 3 pixels in from the left and centred vertically: with
                         // a tile 26 high and a 16-pixel icon the offset is (26 - 16) / 2 = 5.
                         e.Graphics.DrawIcon(icon, new Rectangle(e.Bounds.X + 3, e.Bounds.Y + (e.Bounds.Height - icon.Height) / 2, icon.Width, icon.Height));
                         icon.Dispose();
                         icon = null;
+                        WindowsAPI.DestroyIcon(shinfo.hIcon);
                     }
                     catch { }
                 }

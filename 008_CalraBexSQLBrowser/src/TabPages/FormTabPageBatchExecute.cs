@@ -616,6 +616,8 @@ namespace CalraBex.SQLBrowser.TabPages
                     }
                 }
             }
+            // 処理済みファイルを削除したので、オブジェクトの活性状態を設定し直す
+            SetEnabled();
             // One summary box reports the whole run: any failed file makes it an error message,
             // even when later files succeeded.
             if (isError) {

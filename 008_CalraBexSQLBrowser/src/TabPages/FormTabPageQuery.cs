@@ -306,6 +306,12 @@ namespace CalraBex.SQLBrowser.TabPages
 				// 新規行の編集を無効にする
 				this.dgvParameters.AllowUserToAddRows = false;
 
+				// 新規行のほかに行がなければ、削除するものはない
+				if (this.dgvParameters.RowCount == 0)
+				{
+					return;
+				}
+
 				// 最終行の最初のセルを現在の行にする
 				this.dgvParameters.CurrentCell = this.dgvParameters.Rows[this.dgvParameters.RowCount - 1].Cells[0];
 			}
@@ -1241,7 +1247,7 @@ namespace CalraBex.SQLBrowser.TabPages
 
 							// スワップファイル最大値以上の場合は終了
 							this.CacheFileManger.AcquireReaderLockLength();
-							if (this._allFileByteLength + infoData.Length >= Settings.Default.CacheFileMaxByteLength)
+							if (this.CacheFileManger.Length + infoData.Length >= Settings.Default.CacheFileMaxByteLength)
 							{
 								this.CacheFileManger.ReleaseReaderLockLength();
 
