@@ -52,7 +52,7 @@ namespace CalraBex.SQLBrowser.Notifiy
 
         public static string[] FileNames
         {
-            get { return NotifiySubstance._fileNames.ToArray(); }
+            get { lock (NotifiySubstance._fileNames) { return NotifiySubstance._fileNames.ToArray(); } }
         }
     }
 
@@ -64,13 +64,17 @@ namespace CalraBex.SQLBrowser.Notifiy
 
         public override string[] FileNames
         {
-            get { return _fileNames.ToArray(); }
+            get { lock (_fileNames) { return _fileNames.ToArray(); } }
             set
             {
                 // Replaces rather than appends; a null value throws after the list has already
-                // been cleared.
-                _fileNames.Clear();
-                _fileNames.AddRange(value);
+                // been cleared. The remoting thread sets the list while the UI thread reads it,
+                // so both hold its lock.
+                lock (_fileNames)
+                {
+                    _fileNames.Clear();
+                    _fileNames.AddRange(value);
+                }
             }
         }
 
