@@ -22,7 +22,6 @@ namespace CalraBex.SQLBrowser.Notifiy
                 RemotingConfiguration.RegisterWellKnownClientType(
                     typeof(INotifiyFactory),
                     "ipc://" + Process.GetCurrentProcess().ProcessName + "/" + typeof(Notifiy).Name
-
                 );
             }
 
@@ -31,9 +30,7 @@ namespace CalraBex.SQLBrowser.Notifiy
                 RemotingConfiguration.GetRegisteredWellKnownClientTypes()[0].ObjectUrl
             );
 
-            Notifiy n = notifiyFactory.Create();
-
-            return n;
+            return notifiyFactory.Create();
         }
     }
 }
