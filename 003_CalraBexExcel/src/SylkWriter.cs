@@ -16,7 +16,7 @@ namespace CalraBex.Excel
         private string _fileName = String.Empty;
 
         /// <summary>処理用DataTable</summary>
-        private System.Data.DataTable _dtSylk = new System.Data.DataTable();
+        private DataTable _dtSylk = new DataTable();
 
         /// <summary>列数</summary>
         private int _columnCount = 1;
@@ -131,7 +131,7 @@ namespace CalraBex.Excel
             // This guard also makes the finalizer's later call a no-op once Close has run.
             if (_fileName == string.Empty) return;
 
-            System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
+            StringBuilder strBuilder = new StringBuilder();
 
             // This header line must come first. The P lines that follow are a number-format and
             // font table written as a fixed preamble; cells below do not refer to it.

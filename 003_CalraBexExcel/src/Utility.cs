@@ -18,7 +18,7 @@ namespace CalraBex.Excel
         {
             // Supports at most two letters, so indexes 0 to 701 map to A to ZZ. For example, 0
             // gives "A", 25 gives "Z", 26 gives "AA" and 27 gives "AB".
-            System.Text.StringBuilder colNameBuilder = new System.Text.StringBuilder();
+            StringBuilder colNameBuilder = new StringBuilder();
 
             int TensDigitIndex = Convert.ToInt32(Math.Floor(Convert.ToDouble(columnIndex) / 26));
             int onesDigitIndex = columnIndex % 26;

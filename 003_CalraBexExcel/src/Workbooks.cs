@@ -16,7 +16,7 @@ namespace CalraBex.Excel
 
         private object _parentComObject = null;
 
-        private List<Workbook> _wookbookList = new List<Workbook>();
+        private List<Workbook> _workbookList = new List<Workbook>();
 
         #endregion
 
@@ -46,9 +46,9 @@ namespace CalraBex.Excel
         {
             // Every workbook opened or added through this collection is closed on dispose,
             // including any the caller still references.
-            foreach(Workbook Workbook in this._wookbookList)
+            foreach(Workbook workbook in this._workbookList)
             {
-                Workbook.Dispose();
+                workbook.Dispose();
             }
 
             if (this._comObject != null)
@@ -89,7 +89,7 @@ namespace CalraBex.Excel
 
             workbook.CreateComObject(fileName);
 
-            this._wookbookList.Add(workbook);
+            this._workbookList.Add(workbook);
 
             return workbook;
         }
@@ -102,7 +102,7 @@ namespace CalraBex.Excel
 
             workbook.CreateComObject();
 
-            this._wookbookList.Add(workbook);
+            this._workbookList.Add(workbook);
 
             return workbook;
         }
