@@ -112,7 +112,7 @@ namespace CalraBex.Sql
 
                 for (int i = 0; i < this._parsedCollection.Count; i++)
                 {
-                    SqlToken token = (SqlToken)this._parsedCollection[i];
+                    SqlToken token = this._parsedCollection[i];
 
                     formatedString += token.Text;
                 }
@@ -127,8 +127,7 @@ namespace CalraBex.Sql
                 // Every failure during parsing or formatting, such as an index error on a
                 // truncated comment, reaches the caller as SqlFormatterException carrying the full
                 // text of the inner exception.
-                SqlFormatterException sfe = new SqlFormatterException(e.ToString());
-                throw sfe;
+                throw new SqlFormatterException(e.ToString());
             }
         }
 
@@ -142,7 +141,7 @@ namespace CalraBex.Sql
         private void Format(SqlTokenCollection collection)
         {
             // 調査
-            SqlToken token = (SqlToken)collection[0];
+            SqlToken token = collection[0];
             // prevtoken starts as a space so that a "(" at the very start is not taken for a
             // function call.
             SqlToken prevtoken = new SqlToken(SqlTokenType.Space, " ");
@@ -156,7 +155,7 @@ namespace CalraBex.Sql
             // キーワードの変換
             for (int i = 0; i < collection.Count; i++)
             {
-                token = (SqlToken)collection[i];
+                token = collection[i];
 
                 // キーワードの変換
                 if (token.Type == SqlTokenType.Keyword)
@@ -191,12 +190,12 @@ namespace CalraBex.Sql
 
             for (int i = 0; i < collection.Count; i++)
             {
-                token = (SqlToken)collection[i];
+                token = collection[i];
 
                 // 一つ先のトークンを保持
                 if (i < collection.Count - 1)
                 {
-                    nexttoken = (SqlToken)collection[i + 1];
+                    nexttoken = collection[i + 1];
                 }
                 else
                 {
@@ -637,11 +636,11 @@ namespace CalraBex.Sql
                 // positions.
                 if (i < collection.Count)
                 {
-                    SqlToken joinSql1 = (SqlToken)collection[i];
-                    SqlToken joinSql1Space = (SqlToken)collection[i - 1];
-                    SqlToken joinSql2 = (SqlToken)collection[i - 2];
-                    SqlToken joinSql2Space = (SqlToken)collection[i - 3];
-                    SqlToken joinSql3 = (SqlToken)collection[i - 4];
+                    SqlToken joinSql1 = collection[i];
+                    SqlToken joinSql1Space = collection[i - 1];
+                    SqlToken joinSql2 = collection[i - 2];
+                    SqlToken joinSql2Space = collection[i - 3];
+                    SqlToken joinSql3 = collection[i - 4];
 
                     if (joinSql3.Text.Equals("(") && joinSql2.Text.Equals("+") && joinSql2Space.Text.Trim().Equals(string.Empty)
                         && joinSql1Space.Text.Trim().Equals(string.Empty) && joinSql1.Text.Equals(")")
@@ -663,8 +662,8 @@ namespace CalraBex.Sql
             // スペースを加える
             for (int i = 1; i < collection.Count; i++)
             {
-                prevtoken = (SqlToken)collection[i - 1];
-                token = (SqlToken)collection[i];
+                prevtoken = collection[i - 1];
+                token = collection[i];
 
                 if (prevtoken.Type != SqlTokenType.Space
                     && token.Type != SqlTokenType.Space)
@@ -700,7 +699,7 @@ namespace CalraBex.Sql
                 // 改行コードを基準にして、改行、字下げの文字を生成する
                 string returncode = this._rule.EndOfLineCodeString;
                 // When index is 0 this read throws, and the catch below turns that into no change.
-                SqlToken prevToken = (SqlToken)collection[index - 1];
+                SqlToken prevToken = collection[index - 1];
 
                 // After a "--" comment the line break is dropped because the comment already ends
                 // with '\n'; only the indent is written.
@@ -716,7 +715,7 @@ namespace CalraBex.Sql
                 }
 
                 // 現トークンがスペースだったら、改行と字下げだけをする
-                SqlToken token = (SqlToken)collection[index];
+                SqlToken token = collection[index];
 
                 // An existing space token at index, or just before it, is reused rather than
                 // adding a new one, which is why the caller is told 0 tokens were added.
@@ -727,7 +726,7 @@ namespace CalraBex.Sql
                 }
 
                 // 前トークンがスペースだったら、改行と字下げだけをする
-                token = (SqlToken)collection[index - 1];
+                token = collection[index - 1];
 
                 if (token.Type == SqlTokenType.Space)
                 {
@@ -790,7 +789,7 @@ namespace CalraBex.Sql
             {
                 get
                 {
-                    return (string)this._functions[index];
+                    return this._functions[index];
                 }
             }
 
@@ -1128,7 +1127,7 @@ namespace CalraBex.Sql
             {
                 get
                 {
-                    return (string)this._reservedWords[index];
+                    return this._reservedWords[index];
                 }
             }
 
@@ -1729,8 +1728,8 @@ namespace CalraBex.Sql
                 // SELECT from SELECTを違ったトークンに分ける
                 for (int i = parsingTokens.Count - 1; 0 < i; i--)
                 {
-                    tok = (SqlToken)parsingTokens[i];
-                    tokB = (SqlToken)parsingTokens[i - 1];
+                    tok = parsingTokens[i];
+                    tokB = parsingTokens[i - 1];
 
                     // 空白の除去
                     if (tok.Type == SqlTokenType.Space &&
