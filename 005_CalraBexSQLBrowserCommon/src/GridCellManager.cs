@@ -683,7 +683,7 @@ namespace CalraBex.SQLBrowser.Common
 
             // 先に更新条件の確認クエリを実行し0か1以上なら例外
             // 一致する条件がNullならば条件をカラム名 IS NULLにする
-            CanGetSingleReacord(
+            CanGetSingleRecord(
               providerFactory,
               connection,
               transaction,
@@ -704,7 +704,7 @@ namespace CalraBex.SQLBrowser.Common
               query += ( this.ColumnNames[parameterIndexs[i]] + " = " + parameterStrings[i] );
             }
             query += " WHERE ";
-            // The UPDATE uses exactly the condition prefix that CanGetSingleReacord confirmed
+            // The UPDATE uses exactly the condition prefix that CanGetSingleRecord confirmed
             // matches one record.
             for( int i = 0; i < parameterCount; i++ )
             {
@@ -732,7 +732,7 @@ namespace CalraBex.SQLBrowser.Common
 
             // 先に更新条件の確認クエリを実行し0か1以上なら例外
             // 一致する条件がNullならば条件をカラム名 IS NULLにする
-            CanGetSingleReacord(
+            CanGetSingleRecord(
               providerFactory,
               connection,
               transaction,
@@ -914,7 +914,7 @@ namespace CalraBex.SQLBrowser.Common
     /// exactly that many in its own WHERE clause. For example, with 14 usable columns it tries 10,
     /// then 14. With 6 usable columns it tries 6 once.
     /// </summary>
-    private void CanGetSingleReacord(
+    private void CanGetSingleRecord(
       DbProviderFactory providerFactory,
       DbConnection      connection,
       DbTransaction     transaction,
@@ -951,8 +951,8 @@ namespace CalraBex.SQLBrowser.Common
           query += this.ColumnNames[columnIndexs[i]];
 
           // A NULL original value has to be matched with IS NULL, because "= parameter" never
-          // matches NULL in SQL. No parameter is added for that column, and the loop at 924 must
-          // skip the same entries so the markers and parameters stay paired.
+          // matches NULL in SQL. No parameter is added for that column, and the parameter loop
+          // below skips the same entries so the markers and parameters stay paired.
           if( parameterList[i].Value == DBNull.Value )
           {
             query += " IS NULL";

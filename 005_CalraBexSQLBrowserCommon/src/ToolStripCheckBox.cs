@@ -24,12 +24,10 @@ namespace CalraBex.SQLBrowser.Common {
 		public bool Checked {
 			// Checked is passed straight through to the hosted CheckBox, with no copy kept here.
 			get {
-				CheckBox wk = (CheckBox)Control;
-				return wk.Checked;
+				return ((CheckBox)Control).Checked;
 			}
 			set {
-				CheckBox wk = (CheckBox)Control;
-				wk.Checked = value;
+				((CheckBox)Control).Checked = value;
 			}
 		}
 	}

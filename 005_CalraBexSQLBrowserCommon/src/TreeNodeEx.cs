@@ -73,10 +73,10 @@ namespace CalraBex.SQLBrowser.Common {
 		/// TreeNodeEx
 		/// </summary>
 		/// <param name="text">ノードのテキスト</param>
-		/// <param name="imageIdex">ノードの画像</param>
+		/// <param name="imageIndex">ノードの画像</param>
 		/// <param name="selectedImageIndex">ノード選択時の画像</param>
-		public TreeNodeEx(string text, int imageIdex, int selectedImageIndex) :
-			base(text, imageIdex, selectedImageIndex) {
+		public TreeNodeEx(string text, int imageIndex, int selectedImageIndex) :
+			base(text, imageIndex, selectedImageIndex) {
 		}
 		/// <summary>
 		/// 接続情報キー項目

@@ -2196,7 +2196,7 @@ namespace CalraBex.SQLBrowser
             }
 
             AppBase.FormMain = this;
-            ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new CustomProfessionalRenderer());
+            ToolStripManager.Renderer = new ToolStripProfessionalRenderer(new CustomProfessionalColorTable());
 
             this.SetEnabledMenuToolBar();
             this.LoadSettings();

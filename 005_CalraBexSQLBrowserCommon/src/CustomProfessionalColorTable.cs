@@ -4,10 +4,10 @@ using System.Drawing;
 namespace CalraBex.SQLBrowser.Common
 {
 	/// <summary>
-	/// Color table for a ToolStripProfessionalRenderer despite the class name; only the overridden
-	/// entries change, all others come from ProfessionalColorTable.
+	/// Color table for a ToolStripProfessionalRenderer; only the overridden entries change, all
+	/// others come from ProfessionalColorTable.
 	/// </summary>
-	public class CustomProfessionalRenderer: ProfessionalColorTable
+	public class CustomProfessionalColorTable: ProfessionalColorTable
 	{
 		#region Implementation
 
