@@ -629,24 +629,24 @@ namespace CalraBex.UIControls
 		{
 			Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
 
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
             
             // The second value from GetSelection is compared against the first; when they are
             // equal the whole text is converted instead of a range.
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 document.Text = document.Text.ToUpper();
             }
             else
             {
-                document.Replace(document.GetTextInRange(selectIndex, selectLength).ToUpper(), selectIndex, selectLength);
+                document.Replace(document.GetTextInRange(selectBegin, selectEnd).ToUpper(), selectBegin, selectEnd);
             }
 
             // The selection is restored with the same values so it stays over the converted text.
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
 		}
 
 		/// <summary>
@@ -656,21 +656,21 @@ namespace CalraBex.UIControls
 		{
 			Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
 
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
             
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 document.Text = document.Text.ToLower();
             }
             else
             {
-                document.Replace(document.GetTextInRange(selectIndex, selectLength).ToLower(), selectIndex, selectLength);
+                document.Replace(document.GetTextInRange(selectBegin, selectEnd).ToLower(), selectBegin, selectEnd);
             }
 
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
 		}
 
         /// <summary>
@@ -680,22 +680,22 @@ namespace CalraBex.UIControls
         {
             Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
 
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
 
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 // 0x411 is the Japanese locale ID; StrConv needs it for width and kana conversion.
                 document.Text = Strings.StrConv(document.Text, VbStrConv.Wide, 0x411);
             }
             else
             {
-                document.Replace(Strings.StrConv(document.GetTextInRange(selectIndex, selectLength), VbStrConv.Wide, 0x411), selectIndex, selectLength);
+                document.Replace(Strings.StrConv(document.GetTextInRange(selectBegin, selectEnd), VbStrConv.Wide, 0x411), selectBegin, selectEnd);
             }
             
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
         }
 
         /// <summary>
@@ -705,21 +705,21 @@ namespace CalraBex.UIControls
         {
             Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
 
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
             
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 document.Text = Strings.StrConv(document.Text, VbStrConv.Narrow, 0x411);
             }
             else
             {
-                document.Replace(Strings.StrConv(document.GetTextInRange(selectIndex, selectLength), VbStrConv.Narrow, 0x411), selectIndex, selectLength);
+                document.Replace(Strings.StrConv(document.GetTextInRange(selectBegin, selectEnd), VbStrConv.Narrow, 0x411), selectBegin, selectEnd);
             }
 
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
         }
 
         /// <summary>
@@ -729,21 +729,21 @@ namespace CalraBex.UIControls
         {
             Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
             
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
             
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 document.Text = Strings.StrConv(document.Text, VbStrConv.Hiragana, 0x411);
             }
             else
             {
-                document.Replace(Strings.StrConv(document.GetTextInRange(selectIndex, selectLength), VbStrConv.Hiragana, 0x411), selectIndex, selectLength);
+                document.Replace(Strings.StrConv(document.GetTextInRange(selectBegin, selectEnd), VbStrConv.Hiragana, 0x411), selectBegin, selectEnd);
             }
 
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
         }
 
         /// <summary>
@@ -753,21 +753,21 @@ namespace CalraBex.UIControls
         {
             Document document = Document;
 
-            int selectIndex = 0;
-            int selectLength = 0;
+            int selectBegin = 0;
+            int selectEnd = 0;
 
-            document.GetSelection(out selectIndex, out selectLength);
+            document.GetSelection(out selectBegin, out selectEnd);
             
-            if (selectIndex == selectLength)
+            if (selectBegin == selectEnd)
             {
                 document.Text = Strings.StrConv(document.Text, VbStrConv.Katakana, 0x411);
             }
             else
             {
-                document.Replace(Strings.StrConv(document.GetTextInRange(selectIndex, selectLength), VbStrConv.Katakana, 0x411), selectIndex, selectLength);
+                document.Replace(Strings.StrConv(document.GetTextInRange(selectBegin, selectEnd), VbStrConv.Katakana, 0x411), selectBegin, selectEnd);
             }
 
-            document.SetSelection(selectIndex, selectLength);
+            document.SetSelection(selectBegin, selectEnd);
         }
 
 		/// <summary>貼付</summary>
