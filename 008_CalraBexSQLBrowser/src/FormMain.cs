@@ -2087,7 +2087,7 @@ namespace CalraBex.SQLBrowser
                     string temp = filePath;
                     // The menu text is shortened to 60 characters, while the Tag keeps the full
                     // path that is actually opened.
-                    string text = AppBase.GetPathRangeLengh(filePath, 60);
+                    string text = AppBase.GetPathRangeLength(filePath, 60);
                     ToolStripMenuItem tsmiParent = new ToolStripMenuItem(text);
                     tsmiParent.Tag = temp;
                     tsmiParent.Click += new EventHandler(MenuFileHistory_Click);

@@ -20,7 +20,7 @@ namespace CalraBex.SQLBrowser
             string[] fileNames = GetFileNamesFromCommandLineArguments(args);
             if (fileNames.Length > 0)
             {
-                int captiveCount = 0;
+                int sameNameCount = 0;
                 string processName = Process.GetCurrentProcess().ProcessName;
                 Process[] processes = Process.GetProcessesByName(processName);
                 if (processes.Length > 1)
@@ -29,11 +29,11 @@ namespace CalraBex.SQLBrowser
                     {
                         // The count includes this process, so more than one match means another
                         // copy with the same process name is running.
-                        if (processes[i].ProcessName == processName) { captiveCount++; }
+                        if (processes[i].ProcessName == processName) { sameNameCount++; }
                     }
                 }
 
-                if (captiveCount > 1)
+                if (sameNameCount > 1)
                 {
                     try
                     {
@@ -134,24 +134,24 @@ namespace CalraBex.SQLBrowser
             List<string> result = new List<string>();
             try
             {
-                string v = Environment.CommandLine;
+                string commandLine = Environment.CommandLine;
                 // The raw command line is parsed first so a single unquoted path containing spaces
                 // survives; the quoted executable path is skipped up to its closing quote.
-                if (v.StartsWith("\""))
+                if (commandLine.StartsWith("\""))
                 {
-                    v = v.Substring(1);
-                    v = v.Substring(v.IndexOf('"') + 1);
-                    v = v.TrimStart();
-                    if (File.Exists(v))
+                    commandLine = commandLine.Substring(1);
+                    commandLine = commandLine.Substring(commandLine.IndexOf('"') + 1);
+                    commandLine = commandLine.TrimStart();
+                    if (File.Exists(commandLine))
                     {
-                        result.Add(v);
+                        result.Add(commandLine);
                     }
                     else
                     {
                         // When the whole tail is not one existing file, it is split on the
                         // quote-space-quote separator, so only quoted paths separate cleanly;
                         // unquoted paths with spaces fail the existence check and are dropped.
-                        string[] tokens = Strings.Split(v, "\" \"", -1, CompareMethod.Text);
+                        string[] tokens = Strings.Split(commandLine, "\" \"", -1, CompareMethod.Text);
                         foreach (string token in tokens)
                         {
                             string file = token.TrimStart('\"');

@@ -80,8 +80,8 @@ namespace CalraBex.SQLBrowser.Base
         public static DataSetFactoryClass.FactoryClassDataTable GetDbProviderFactoryClasses()
         {
             DataSetFactoryClass.FactoryClassDataTable dt = new DataSetFactoryClass.FactoryClassDataTable();
-            DataTable dt1 = System.Data.Common.DbProviderFactories.GetFactoryClasses();
-            foreach (DataRow dr in dt1.Rows)
+            DataTable factoryClasses = DbProviderFactories.GetFactoryClasses();
+            foreach (DataRow dr in factoryClasses.Rows)
             {
                 // GetFactoryClasses columns are Name, Description, InvariantName,
                 // AssemblyQualifiedName; indexes 0, 2, 1, 3 pass them as name, invariant name,
@@ -103,14 +103,14 @@ namespace CalraBex.SQLBrowser.Base
                 return;
             }
 
-            var delInfo = new System.IO.FileInfo(filePath);
+            var delInfo = new FileInfo(filePath);
             if (delInfo.Exists)
             {
                 // FileInfo.Delete fails on a read-only file, so the attribute is cleared first;
                 // setting Normal also drops any other attributes.
-                if ((delInfo.Attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly)
+                if ((delInfo.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    delInfo.Attributes = System.IO.FileAttributes.Normal;
+                    delInfo.Attributes = FileAttributes.Normal;
                 }
                 delInfo.Delete();
             }
@@ -125,14 +125,14 @@ namespace CalraBex.SQLBrowser.Base
         {
             string configPath = string.Empty;
 
-            var conf = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
-            configPath = System.IO.Path.GetDirectoryName(conf.FilePath);
+            var conf = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);
+            configPath = Path.GetDirectoryName(conf.FilePath);
 
             // A trailing separator is ensured so a file name such as UserConfigFileName can be
             // appended directly.
-            if (!configPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+            if (!configPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                configPath += System.IO.Path.DirectorySeparatorChar;
+                configPath += Path.DirectorySeparatorChar;
             }
 
             return configPath;
@@ -220,7 +220,7 @@ namespace CalraBex.SQLBrowser.Base
         {
             // ASCII characters count 1 byte and full-width characters 2. Example: C:\日本 is 3 + 4 =
             // 7 bytes.
-            return System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
+            return Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace CalraBex.SQLBrowser.Base
         /// <param name="fullPath">フルパス</param>
         /// <param name="length">バイト数</param>
         /// <returns>省略されたパス</returns>
-        public static string GetPathRangeLengh(string fullPath, int length)
+        public static string GetPathRangeLength(string fullPath, int length)
         {
             // Keeps the root and file name, replaces the leading directories with "..", and keeps
             // as many trailing directories as fit. Example with length 20: C:\aaa\bbb\ccc\file.sql
@@ -348,7 +348,7 @@ namespace CalraBex.SQLBrowser.Base
 
             if (string.IsNullOrEmpty(val)) return values;
 
-            var sb = new System.Text.StringBuilder();
+            var sb = new StringBuilder();
             var valuesLine = new List<string>();
             bool isInTab = false;
 
@@ -385,14 +385,14 @@ namespace CalraBex.SQLBrowser.Base
                     if (currentValue == '\t')
                     {
                         valuesLine.Add(sb.ToString());
-                        sb = new System.Text.StringBuilder();
+                        sb = new StringBuilder();
                     }
                     else if (currentValue == '\r' && nextValue == '\n')
                     {
                         // Only CR followed by LF ends a row; a lone CR or LF stays in the cell. i
                         // is advanced past the LF.
                         valuesLine.Add(sb.ToString());
-                        sb = new System.Text.StringBuilder();
+                        sb = new StringBuilder();
                         values.Add(valuesLine.ToArray());
                         valuesLine.Clear();
                         i++;
@@ -517,7 +517,7 @@ namespace CalraBex.SQLBrowser.Base
         {
             if (connection == null) return string.Empty;
 
-            // "@" is kept for an unknown enum value or when None cannot find a symbol.
+            // "@" is kept for an unknown enum value or when Auto cannot find a symbol.
             var parameterMakerString = "@";
 
             switch (parameterMaker)
