@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using WeifenLuo.WinFormsUI.Docking;
 using CalraBex.SQLBrowser.Base;
 using CalraBex.SQLBrowser.Common;

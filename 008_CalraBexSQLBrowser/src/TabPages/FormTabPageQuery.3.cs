@@ -695,7 +695,7 @@ namespace CalraBex.SQLBrowser.TabPages
         /// type name. If none parses, the DbType is mapped from the .NET field type, and a mapping
         /// failure leaves the default.
         /// </summary>
-        private DbParameter[] CreateDbParamaters(DbDataReader dr, string prefix)
+        private DbParameter[] CreateDbParameters(DbDataReader dr, string prefix)
         {
             var parameters = new List<DbParameter>();
 

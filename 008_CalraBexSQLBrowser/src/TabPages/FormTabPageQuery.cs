@@ -1079,8 +1079,8 @@ namespace CalraBex.SQLBrowser.TabPages
 						this.GridCellManager.OriginalDbParameters.Clear();
 
 						// 設定
-						this.GridCellManager.DbParameters.AddRange(this.CreateDbParamaters(dr, string.Empty));
-						this.GridCellManager.OriginalDbParameters.AddRange(this.CreateDbParamaters(dr, "ORG_"));
+						this.GridCellManager.DbParameters.AddRange(this.CreateDbParameters(dr, string.Empty));
+						this.GridCellManager.OriginalDbParameters.AddRange(this.CreateDbParameters(dr, "ORG_"));
 					}
 
 					// 次のデータが存在する間ループ処理
