@@ -211,7 +211,7 @@ namespace CalraBex.SQLBrowser
             // ドッキング情報ファイルよりドック ウィンドウ状態を読み込む
             try
             {
-                string dockPanelFileName = AppBase.GetUserConfigPath() + "user.dockpanel.config";
+                string dockPanelFileName = AppBase.GetUserConfigPath() + AppBase.DockPanelConfigFileName;
                 if (File.Exists(dockPanelFileName))
                 {//ユーザー設定あり
 
@@ -231,7 +231,7 @@ namespace CalraBex.SQLBrowser
                     // embedded in the assembly that holds FormMain, so that assembly must keep the
                     // resource under this exact name.
                     Assembly asm = Assembly.GetAssembly(typeof(FormMain));
-                    string resourceFileName = "CalraBex.SQLBrowser.Resources.default.user.dockpanel.config";
+                    string resourceFileName = AppBase.DefaultDockPanelConfigFileName;
                     using (Stream s = asm.GetManifestResourceStream(resourceFileName))
                     {
                         pnlDock.LoadFromXml(s, deserializeDockContent);
@@ -276,7 +276,7 @@ namespace CalraBex.SQLBrowser
             {
                 System.IO.Directory.CreateDirectory(dockPanelPath);
             }
-            string dockPanelFileName = dockPanelPath + "user.dockpanel.config";
+            string dockPanelFileName = dockPanelPath + AppBase.DockPanelConfigFileName;
             // The layout is saved before any check that might cancel the close, so it is written
             // even when the user cancels or an open transaction or busy tab keeps the window open.
             pnlDock.SaveAsXml(dockPanelFileName);

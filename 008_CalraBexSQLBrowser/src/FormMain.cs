@@ -202,7 +202,7 @@ namespace CalraBex.SQLBrowser
                 // it empty or partly filled, and the error is shown.
                 this.DataSetConnection.Connection.Clear();
 
-                string path = AppBase.GetUserConfigPath() + "user.connection.config";
+                string path = AppBase.GetUserConfigPath() + AppBase.ConnectionConfigFileName;
                 if (File.Exists(path))
                 {
                     // Rows are decrypted in a separate data set and only then copied. The shared
@@ -233,7 +233,7 @@ namespace CalraBex.SQLBrowser
         {
             try
             {
-                string path = AppBase.GetUserConfigPath() + "user.connection.config";
+                string path = AppBase.GetUserConfigPath() + AppBase.ConnectionConfigFileName;
                 // Rows are copied before encryption so that the in-memory table keeps plain
                 // connection strings. Only the copy written to disk is encrypted.
                 DataSetConnection ds = new DataSetConnection();
@@ -762,7 +762,7 @@ namespace CalraBex.SQLBrowser
             // The name is the current time down to six fractional-second digits. Sorting by name
             // therefore follows the order of execution. Example: 14 digits of date and time plus 6
             // digits, then ".log".
-            string fileName = DateTime.Now.ToString("yyyyMMddHHmmssffffff") + ".log";
+            string fileName = DateTime.Now.ToString("yyyyMMddHHmmssffffff") + AppBase.QueryHistoryFileExtention;
             File.WriteAllText(this.QueryHistoryFilePath + fileName, commandText);
         }
 
@@ -800,7 +800,7 @@ namespace CalraBex.SQLBrowser
             }
             // The list keeps at most 8 paths, newest first. Example: with 8 entries, the last one
             // is dropped and the new path goes to index 0.
-            if (Settings.Default.FileHistory.Count >= 8)
+            if (Settings.Default.FileHistory.Count >= AppBase.FileHistoryMaxCount)
             {
                 Settings.Default.FileHistory.RemoveAt(Settings.Default.FileHistory.Count - 1);
             }
@@ -2751,13 +2751,13 @@ namespace CalraBex.SQLBrowser
             try
             {
                 // スキーマーカラムのマッピングファイルの読み込み
-                if (File.Exists(_mappingFilePath + "SchemaColumn.xml"))
+                if (File.Exists(_mappingFilePath + AppBase.SchemaColumnMappingFileName))
                 {
                     XmlDocument doc = new XmlDocument();
                     // With no XML resolver, external entities and DTDs in the file are not
                     // fetched.
                     doc.XmlResolver = null;
-                    doc.Load(_mappingFilePath + "SchemaColumn.xml");
+                    doc.Load(_mappingFilePath + AppBase.SchemaColumnMappingFileName);
 
                     XmlNodeList nodes = doc.SelectNodes("/mappings/mapping");
                     if (nodes != null)
@@ -2802,11 +2802,11 @@ namespace CalraBex.SQLBrowser
             try
             {
                 // 予約語キーワードの読み込み
-                if (File.Exists(_keywordFilePath + "SQLKeyword.xml"))
+                if (File.Exists(_keywordFilePath + AppBase.SQLKeywordFileName))
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
-                    doc.Load(_keywordFilePath + "SQLKeyword.xml");
+                    doc.Load(_keywordFilePath + AppBase.SQLKeywordFileName);
 
                     XmlNodeList nodes = doc.SelectNodes("/keywords/keyword");
                     if (nodes != null)

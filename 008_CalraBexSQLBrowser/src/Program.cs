@@ -105,24 +105,24 @@ namespace CalraBex.SQLBrowser
                     // The copied settings have their type prefix rewritten so they resolve under
                     // the new namespace; each file is migrated independently so one failure does
                     // not stop the rest.
-                    File.Copy(fromPath + "user.config", toPath + "user.config", true);
-                    string text = File.ReadAllText(toPath + "user.config", Encoding.UTF8);
+                    File.Copy(fromPath + Base.AppBase.UserConfigFileName, toPath + Base.AppBase.UserConfigFileName, true);
+                    string text = File.ReadAllText(toPath + Base.AppBase.UserConfigFileName, Encoding.UTF8);
                     text = text.Replace("SQLBrowser.", "CalraBex.SQLBrowser.");
-                    File.WriteAllText(toPath + "user.config", text, Encoding.UTF8);
+                    File.WriteAllText(toPath + Base.AppBase.UserConfigFileName, text, Encoding.UTF8);
                 }
                 catch { }
 
-                try { File.Copy(fromPath + "user.connection.config", toPath + "user.connection.config", true); }
+                try { File.Copy(fromPath + Base.AppBase.ConnectionConfigFileName, toPath + Base.AppBase.ConnectionConfigFileName, true); }
                 catch { }
 
                 try
                 {
-                    File.Copy(fromPath + "user.dockpanel.config", toPath + "user.dockpanel.config", true);
+                    File.Copy(fromPath + Base.AppBase.DockPanelConfigFileName, toPath + Base.AppBase.DockPanelConfigFileName, true);
                     // The dock layout file is read and written as UTF-16, unlike user.config,
                     // which is UTF-8.
-                    string text = File.ReadAllText(toPath + "user.dockpanel.config", Encoding.GetEncoding("UTF-16"));
+                    string text = File.ReadAllText(toPath + Base.AppBase.DockPanelConfigFileName, Encoding.GetEncoding("UTF-16"));
                     text = text.Replace("SQLBrowser.", "CalraBex.SQLBrowser.");
-                    File.WriteAllText(toPath + "user.dockpanel.config", text, Encoding.GetEncoding("UTF-16"));
+                    File.WriteAllText(toPath + Base.AppBase.DockPanelConfigFileName, text, Encoding.GetEncoding("UTF-16"));
                 }
                 catch { }
             }

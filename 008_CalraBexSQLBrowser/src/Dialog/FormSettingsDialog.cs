@@ -24,20 +24,20 @@ namespace CalraBex.SQLBrowser.Dialog
 
           // The file names are appended directly to this value, so GetUserConfigPath must return a
           // path ending in a separator.
-          string USER_CONFIG = AppBase.GetUserConfigPath();
+          string userConfigPath = AppBase.GetUserConfigPath();
           // A save checkbox is enabled and checked only when its file exists; otherwise it keeps
           // the designer default of disabled and unchecked.
-          if (File.Exists(USER_CONFIG + "user.config"))
+          if (File.Exists(userConfigPath + AppBase.UserConfigFileName))
           {
               this.chkSaveBase.Enabled = true;
               this.chkSaveBase.Checked = true;
           }
-          if (File.Exists(USER_CONFIG + "user.connection.config"))
+          if (File.Exists(userConfigPath + AppBase.ConnectionConfigFileName))
           {
               this.chkSaveDataBase.Enabled = true;
               this.chkSaveDataBase.Checked = true;
           }
-          if (File.Exists(USER_CONFIG + "user.dockpanel.config"))
+          if (File.Exists(userConfigPath + AppBase.DockPanelConfigFileName))
           {
               this.chkSavePosition.Enabled = true;
               this.chkSavePosition.Checked = true;
@@ -161,11 +161,11 @@ namespace CalraBex.SQLBrowser.Dialog
                   MessageBox.Show(Messages.I000032, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                   return;
               }
-              string PATH_TEMPLATE = this.txtRecoverPath.Text.TrimEnd();
-              if (!PATH_TEMPLATE.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                  PATH_TEMPLATE += Path.DirectorySeparatorChar;
+              string backupPath = this.txtRecoverPath.Text.TrimEnd();
+              if (!backupPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                  backupPath += Path.DirectorySeparatorChar;
 
-              if (!Directory.Exists(PATH_TEMPLATE))
+              if (!Directory.Exists(backupPath))
               {
                   MessageBox.Show(Messages.I000030, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                   return;
@@ -174,7 +174,7 @@ namespace CalraBex.SQLBrowser.Dialog
               // Each restore checkbox is set both ways, not just enabled, because the user can go
               // back and choose another folder; leftover state from the previous folder must be
               // cleared.
-              if (File.Exists(PATH_TEMPLATE + "user.config"))
+              if (File.Exists(backupPath + AppBase.UserConfigFileName))
               {
                   this.chkRecoverBase.Enabled = true;
                   this.chkRecoverBase.Checked = true;
@@ -184,7 +184,7 @@ namespace CalraBex.SQLBrowser.Dialog
                   this.chkRecoverBase.Enabled = false;
                   this.chkRecoverBase.Checked = false;
               }
-              if (File.Exists(PATH_TEMPLATE + "user.connection.config"))
+              if (File.Exists(backupPath + AppBase.ConnectionConfigFileName))
               {
                   this.chkRecoverDataBase.Enabled = true;
                   this.chkRecoverDataBase.Checked = true;
@@ -194,7 +194,7 @@ namespace CalraBex.SQLBrowser.Dialog
                   this.chkRecoverDataBase.Enabled = false;
                   this.chkRecoverDataBase.Checked = false;
               }
-              if (File.Exists(PATH_TEMPLATE + "user.dockpanel.config"))
+              if (File.Exists(backupPath + AppBase.DockPanelConfigFileName))
               {
                   this.chkRecoverPosition.Enabled = true;
                   this.chkRecoverPosition.Checked = true;
@@ -234,22 +234,22 @@ namespace CalraBex.SQLBrowser.Dialog
                   return;
               }
 
-              string USER_CONFIG = AppBase.GetUserConfigPath();
-              string PATH_TEMPLATE = this.txtSavePath.Text.TrimEnd();
-              if (!PATH_TEMPLATE.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                  PATH_TEMPLATE += Path.DirectorySeparatorChar;
+              string userConfigPath = AppBase.GetUserConfigPath();
+              string backupPath = this.txtSavePath.Text.TrimEnd();
+              if (!backupPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                  backupPath += Path.DirectorySeparatorChar;
 
               // A missing save folder is created only after the user confirms; declining or a
               // creation error leaves the wizard on this panel.
-              if (!Directory.Exists(PATH_TEMPLATE))
+              if (!Directory.Exists(backupPath))
               {
-                  DialogResult ret = MessageBox.Show(Messages.Q000007Format(PATH_TEMPLATE), Application.ProductName,
+                  DialogResult ret = MessageBox.Show(Messages.Q000007Format(backupPath), Application.ProductName,
                   MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                   if (ret == DialogResult.Yes)
                   {
                       try
                       {
-                          Directory.CreateDirectory(PATH_TEMPLATE);
+                          Directory.CreateDirectory(backupPath);
                       }
                       catch (Exception ex)
                       {
@@ -265,12 +265,12 @@ namespace CalraBex.SQLBrowser.Dialog
               {
                   // Copies only files that exist in the user config folder. If the user checked
                   // none, nothing is copied and the wizard still reports completion.
-                  if (this.chkSaveBase.Checked && File.Exists(USER_CONFIG + "user.config"))
-                      File.Copy(USER_CONFIG + "user.config", PATH_TEMPLATE + "user.config", true);
-                  if (this.chkSaveDataBase.Checked && File.Exists(USER_CONFIG + "user.connection.config"))
-                      File.Copy(USER_CONFIG + "user.connection.config", PATH_TEMPLATE + "user.connection.config", true);
-                  if (this.chkSavePosition.Checked && File.Exists(USER_CONFIG + "user.dockpanel.config"))
-                      File.Copy(USER_CONFIG + "user.dockpanel.config", PATH_TEMPLATE + "user.dockpanel.config", true);
+                  if (this.chkSaveBase.Checked && File.Exists(userConfigPath + AppBase.UserConfigFileName))
+                      File.Copy(userConfigPath + AppBase.UserConfigFileName, backupPath + AppBase.UserConfigFileName, true);
+                  if (this.chkSaveDataBase.Checked && File.Exists(userConfigPath + AppBase.ConnectionConfigFileName))
+                      File.Copy(userConfigPath + AppBase.ConnectionConfigFileName, backupPath + AppBase.ConnectionConfigFileName, true);
+                  if (this.chkSavePosition.Checked && File.Exists(userConfigPath + AppBase.DockPanelConfigFileName))
+                      File.Copy(userConfigPath + AppBase.DockPanelConfigFileName, backupPath + AppBase.DockPanelConfigFileName, true);
               }
               catch (Exception ex)
               {
@@ -309,22 +309,22 @@ namespace CalraBex.SQLBrowser.Dialog
               if (ret != DialogResult.Yes)
                   return;
 
-              string PATH_TEMPLATE = this.txtRecoverPath.Text.TrimEnd();
-              if (!PATH_TEMPLATE.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                  PATH_TEMPLATE += Path.DirectorySeparatorChar;
-              string USER_CONFIG = AppBase.GetUserConfigPath();
+              string backupPath = this.txtRecoverPath.Text.TrimEnd();
+              if (!backupPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                  backupPath += Path.DirectorySeparatorChar;
+              string userConfigPath = AppBase.GetUserConfigPath();
 
               try
               {
                   // File.Exists is checked again because the folder may have changed since the
                   // Next step. Overwrite is true, so the current user files are replaced. A
                   // failure partway leaves the earlier files already copied.
-                  if (this.chkRecoverBase.Checked && File.Exists(PATH_TEMPLATE + "user.config"))
-                      File.Copy(PATH_TEMPLATE + "user.config", USER_CONFIG + "user.config", true);
-                  if (this.chkRecoverDataBase.Checked && File.Exists(PATH_TEMPLATE + "user.connection.config"))
-                      File.Copy(PATH_TEMPLATE + "user.connection.config", USER_CONFIG + "user.connection.config", true);
-                  if (this.chkRecoverPosition.Checked && File.Exists(PATH_TEMPLATE + "user.dockpanel.config"))
-                      File.Copy(PATH_TEMPLATE + "user.dockpanel.config", USER_CONFIG + "user.dockpanel.config", true);
+                  if (this.chkRecoverBase.Checked && File.Exists(backupPath + AppBase.UserConfigFileName))
+                      File.Copy(backupPath + AppBase.UserConfigFileName, userConfigPath + AppBase.UserConfigFileName, true);
+                  if (this.chkRecoverDataBase.Checked && File.Exists(backupPath + AppBase.ConnectionConfigFileName))
+                      File.Copy(backupPath + AppBase.ConnectionConfigFileName, userConfigPath + AppBase.ConnectionConfigFileName, true);
+                  if (this.chkRecoverPosition.Checked && File.Exists(backupPath + AppBase.DockPanelConfigFileName))
+                      File.Copy(backupPath + AppBase.DockPanelConfigFileName, userConfigPath + AppBase.DockPanelConfigFileName, true);
               }
               catch (Exception ex)
               {
