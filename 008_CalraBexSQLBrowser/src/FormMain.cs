@@ -97,7 +97,7 @@ namespace CalraBex.SQLBrowser
         /// <summary>
         /// 一時ファイル管理クラスのオブジェクト
         /// </summary>
-        private CacheFileManager _cacheFileManger = new CacheFileManager();
+        private CacheFileManager _cacheFileManager = new CacheFileManager();
 
         /// <summary>
         /// 検索方向(true:次を検索/false:前を検索)
@@ -170,9 +170,9 @@ namespace CalraBex.SQLBrowser
         /// <summary>
         /// 一時ファイル管理クラスのオブジェクト
         /// </summary>
-        public CacheFileManager CacheFileManger
+        public CacheFileManager CacheFileManager
         {
-            get { return _cacheFileManger; }
+            get { return _cacheFileManager; }
         }
 
         /// <summary>
@@ -2549,39 +2549,39 @@ namespace CalraBex.SQLBrowser
         private void SetFilePath()
         {
             // キャッシュファイルのパス取得
-            this._cacheFileManger.FilePath = Settings.Default.CacheFilePath;
+            this._cacheFileManager.FilePath = Settings.Default.CacheFilePath;
             // An empty setting means the folder beside the executable.
-            if (this._cacheFileManger.FilePath == string.Empty)
+            if (this._cacheFileManager.FilePath == string.Empty)
             {
-                this._cacheFileManger.FilePath = Path.GetDirectoryName(Application.ExecutablePath);
+                this._cacheFileManager.FilePath = Path.GetDirectoryName(Application.ExecutablePath);
             }
             else
             {
                 // A path without the volume separator, such as "History", is treated as relative
                 // to the executable's folder. Example: "History" becomes the executable folder
                 // plus "\History\".
-                if (!this._cacheFileManger.FilePath.Contains(Path.VolumeSeparatorChar.ToString()))
+                if (!this._cacheFileManager.FilePath.Contains(Path.VolumeSeparatorChar.ToString()))
                 {
-                    this._cacheFileManger.FilePath = Path.GetDirectoryName(Application.ExecutablePath);
-                    if (!this._cacheFileManger.FilePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    this._cacheFileManager.FilePath = Path.GetDirectoryName(Application.ExecutablePath);
+                    if (!this._cacheFileManager.FilePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     {
-                        this._cacheFileManger.FilePath += Path.DirectorySeparatorChar;
+                        this._cacheFileManager.FilePath += Path.DirectorySeparatorChar;
                     }
-                    this._cacheFileManger.FilePath += Settings.Default.CacheFilePath;
+                    this._cacheFileManager.FilePath += Settings.Default.CacheFilePath;
                 }
             }
             // パスの最後に「\」を付ける
-            if (!this._cacheFileManger.FilePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            if (!this._cacheFileManager.FilePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                this._cacheFileManger.FilePath += Path.DirectorySeparatorChar;
+                this._cacheFileManager.FilePath += Path.DirectorySeparatorChar;
             }
             // キャッシュファイルのパスが未作成であれば作成する
-            if (!Directory.Exists(this._cacheFileManger.FilePath))
+            if (!Directory.Exists(this._cacheFileManager.FilePath))
             {
                 // The cache and history folders are created when missing. The mapping and keyword
                 // folders are not created; they are blanked instead, and blank later means "skip
                 // loading".
-                Directory.CreateDirectory(this._cacheFileManger.FilePath);
+                Directory.CreateDirectory(this._cacheFileManager.FilePath);
             }
 
             // クエリー実行履歴ファイルのパス取得
@@ -2838,14 +2838,14 @@ namespace CalraBex.SQLBrowser
         /// </summary>
         private void CleanUp()
         {
-            if (Directory.Exists(this._cacheFileManger.FilePath))
+            if (Directory.Exists(this._cacheFileManager.FilePath))
             {
                 try
                 {
                     // A failure to delete, for example a locked file, is ignored. The folder may
                     // then be left missing or partly emptied.
-                    Directory.Delete(this._cacheFileManger.FilePath, true);
-                    Directory.CreateDirectory(this._cacheFileManger.FilePath);
+                    Directory.Delete(this._cacheFileManager.FilePath, true);
+                    Directory.CreateDirectory(this._cacheFileManager.FilePath);
                 }
                 catch
                 {

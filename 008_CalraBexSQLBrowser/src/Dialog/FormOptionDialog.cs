@@ -189,7 +189,7 @@ namespace CalraBex.SQLBrowser.Dialog
             {
                 // A stored value without a directory separator is not treated as a folder, so the
                 // path currently used by the cache file manager is shown instead.
-                txtCachePath.Text = AppBase.FormMain.CacheFileManger.FilePath;
+                txtCachePath.Text = AppBase.FormMain.CacheFileManager.FilePath;
             }
             else
             {

@@ -655,12 +655,12 @@ namespace CalraBex.SQLBrowser.TabPages
 				if (_isAllFileMaxByteLength) {
 					// The flag is checked and set under the writer lock, so only the first form to
 					// reach the size limit shows the warning.
-					CacheFileManger.AcquireWriterLockAlreadyMaxLength();
-					if (!CacheFileManger.AlreadyMaxLength) {
-						CacheFileManger.AlreadyMaxLength = true;
+					CacheFileManager.AcquireWriterLockAlreadyMaxLength();
+					if (!CacheFileManager.AlreadyMaxLength) {
+						CacheFileManager.AlreadyMaxLength = true;
 						MessageBox.Show(AppBase.FormMain, Messages.W000003, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
-					CacheFileManger.ReleaseWriterLockAlreadyMaxLength();
+					CacheFileManager.ReleaseWriterLockAlreadyMaxLength();
 				}
 			}
 		}

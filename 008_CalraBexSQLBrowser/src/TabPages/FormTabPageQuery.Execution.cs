@@ -85,7 +85,7 @@ namespace CalraBex.SQLBrowser.TabPages
             InitializeComponent();
 
             // キャッシュファイルはタブごとに別の名前にする
-            string cacheFileName = Path.Combine(CacheFileManger.FilePath, Guid.NewGuid().ToString("N"));
+            string cacheFileName = Path.Combine(CacheFileManager.FilePath, Guid.NewGuid().ToString("N"));
             _dataCacheFileName = cacheFileName + AppBase.DataCacheFileExtention;
             _dataCacheInfoFileName = cacheFileName + AppBase.DataCacheInfoFileExtention;
 
@@ -154,9 +154,9 @@ namespace CalraBex.SQLBrowser.TabPages
         }
 
         /// <summary>キャッシュファイルの管理（アプリケーション共通）</summary>
-        public CacheFileManager CacheFileManger
+        public CacheFileManager CacheFileManager
         {
-            get { return AppBase.FormMain.CacheFileManger; }
+            get { return AppBase.FormMain.CacheFileManager; }
         }
 
         /// <summary>問い合わせのエディタ</summary>

@@ -818,10 +818,10 @@ namespace CalraBex.SQLBrowser.TabPages
                 // are deleted, so other tabs regain that space.
                 if (this._allFileByteLength != 0)
                 {
-                    this.CacheFileManger.AcquireWriterLockLength();
-                    this.CacheFileManger.Length -= this._allFileByteLength;
+                    this.CacheFileManager.AcquireWriterLockLength();
+                    this.CacheFileManager.Length -= this._allFileByteLength;
                     this._allFileByteLength = 0;
-                    this.CacheFileManger.ReleaseWriterLockLength();
+                    this.CacheFileManager.ReleaseWriterLockLength();
                 }
 			}
 			catch
@@ -1067,9 +1067,9 @@ namespace CalraBex.SQLBrowser.TabPages
 					// 初期化
 					this._isAllFileMaxByteLength = false;
 					// 初期化
-					this.CacheFileManger.AcquireWriterLockAlreadyMaxLength();
-                    this.CacheFileManger.AlreadyMaxLength = false;
-					this.CacheFileManger.ReleaseWriterLockAlreadyMaxLength();
+					this.CacheFileManager.AcquireWriterLockAlreadyMaxLength();
+                    this.CacheFileManager.AlreadyMaxLength = false;
+					this.CacheFileManager.ReleaseWriterLockAlreadyMaxLength();
 
 					// DBパラメータ設定
 					if (writedByteLength == 0)
@@ -1137,23 +1137,23 @@ namespace CalraBex.SQLBrowser.TabPages
 								dataText = Encoding.Unicode.GetBytes(dr[i].ToString());
 							}
 
-							// CacheFileManger.Length is the byte total shared across the cache, so
+							// CacheFileManager.Length is the byte total shared across the cache, so
 							// it is read under its reader lock. Reaching the configured
 							// CacheFileMaxByteLength ends the read early with
 							// _isAllFileMaxByteLength set, and the rows already cached stay
 							// readable.
-							this.CacheFileManger.AcquireReaderLockLength();
+							this.CacheFileManager.AcquireReaderLockLength();
 							// 設定で定義している値以上の場合
-							if (this.CacheFileManger.Length + (dataText.Length + 1) >= Settings.Default.CacheFileMaxByteLength)
+							if (this.CacheFileManager.Length + (dataText.Length + 1) >= Settings.Default.CacheFileMaxByteLength)
 							{
-								this.CacheFileManger.ReleaseReaderLockLength();
+								this.CacheFileManager.ReleaseReaderLockLength();
 
 								// 最大長を超える
 								this._isAllFileMaxByteLength = true;
 
 								return;
 							}
-							this.CacheFileManger.ReleaseReaderLockLength();
+							this.CacheFileManager.ReleaseReaderLockLength();
 
 							// 1ファイルの最大長を超える場合
 							if (writedByteLength + (dataText.Length + 1) > 100 * 1024 * 1024)
@@ -1201,9 +1201,9 @@ namespace CalraBex.SQLBrowser.TabPages
 							// スワップファイル書込み済み
 							writedByteLength += dataText.Length + 1;
 							this._allFileByteLength += dataText.Length + 1;
-							this.CacheFileManger.AcquireWriterLockLength();
-							this.CacheFileManger.Length += dataText.Length + 1;
-							this.CacheFileManger.ReleaseWriterLockLength();
+							this.CacheFileManager.AcquireWriterLockLength();
+							this.CacheFileManager.Length += dataText.Length + 1;
+							this.CacheFileManager.ReleaseWriterLockLength();
 
 							// The info file holds each cell's start offset within the current data
 							// file. The width is the smallest of 16, 32 or 64 bits that fits the
@@ -1246,17 +1246,17 @@ namespace CalraBex.SQLBrowser.TabPages
 							}
 
 							// スワップファイル最大値以上の場合は終了
-							this.CacheFileManger.AcquireReaderLockLength();
-							if (this.CacheFileManger.Length + infoData.Length >= Settings.Default.CacheFileMaxByteLength)
+							this.CacheFileManager.AcquireReaderLockLength();
+							if (this.CacheFileManager.Length + infoData.Length >= Settings.Default.CacheFileMaxByteLength)
 							{
-								this.CacheFileManger.ReleaseReaderLockLength();
+								this.CacheFileManager.ReleaseReaderLockLength();
 
 								// 最大長を超える
 								this._isAllFileMaxByteLength = true;
 
 								return;
 							}
-							this.CacheFileManger.ReleaseReaderLockLength();
+							this.CacheFileManager.ReleaseReaderLockLength();
 
 							// 新規ファイル作成
 							if (isNewInfoFile)
@@ -1279,9 +1279,9 @@ namespace CalraBex.SQLBrowser.TabPages
 
 							// スワップファイル書込み済み
 							this._allFileByteLength += infoData.Length;
-							this.CacheFileManger.AcquireWriterLockLength();
-							this.CacheFileManger.Length += infoData.Length;
-							this.CacheFileManger.ReleaseWriterLockLength();
+							this.CacheFileManager.AcquireWriterLockLength();
+							this.CacheFileManager.Length += infoData.Length;
+							this.CacheFileManager.ReleaseWriterLockLength();
 
 							// 終端記録
 							this.GridCellManager.LastRowDataCacheInfoList[this._cacheInfoFileIndex] = this.GridCellManager.RowCount;
