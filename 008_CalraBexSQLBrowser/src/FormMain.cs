@@ -822,7 +822,7 @@ namespace CalraBex.SQLBrowser
             string connectionString = string.Empty; // コネクションの文字列
             string connectionName = string.Empty; // コネクションの名称
             ParameterMaker parameterMaker = ParameterMaker.Auto;
-            bool firstRetate = false; // 初回実行フラグ
+            bool reopened = false; // 追加・編集の後に開き直すフラグ
 
             try
             {
@@ -833,7 +833,7 @@ namespace CalraBex.SQLBrowser
                 do
                 {
                     // プロバイダー一覧を表示
-                    frmConnectionDialog = new FormConnectionDialog(firstRetate);
+                    frmConnectionDialog = new FormConnectionDialog(reopened);
                     // The list selection is carried across repetitions, so the user returns to the
                     // same row.
                     frmConnectionDialog.SelectedRowIndex = index;
@@ -948,7 +948,7 @@ namespace CalraBex.SQLBrowser
                             // repeated-visit mode.
                             if (frmConnectionDialog.DialogResult != DialogResult.Cancel)
                             {
-                                firstRetate = true;
+                                reopened = true;
                             }
 
                             // 修正時は、一覧を更新
@@ -986,14 +986,14 @@ namespace CalraBex.SQLBrowser
                 }
 
                 // スタートページの接続一覧を更新する
-                FormDataBase basgeChildForm;
+                FormDataBase dataBaseForm;
                 FormTabPageStartPage tabPageStartPage;
                 // Every MDI child is cast to FormDataBase here, so any other child type would
                 // throw.
                 foreach (Form childForm in this.MdiChildren)
                 {
-                    basgeChildForm = (FormDataBase)childForm;
-                    foreach (TabPage tabPage in basgeChildForm.TabForm.TabPages)
+                    dataBaseForm = (FormDataBase)childForm;
+                    foreach (TabPage tabPage in dataBaseForm.TabForm.TabPages)
                     {
                         if (tabPage.Controls.Count > 0 && tabPage.Controls[0] is FormTabPageStartPage)
                         {

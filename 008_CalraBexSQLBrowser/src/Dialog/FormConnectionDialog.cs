@@ -17,12 +17,12 @@ namespace CalraBex.SQLBrowser.Dialog
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="firstRetate">接続を追加・編集した後に開き直したか（一覧に入力を向ける）</param>
-        public FormConnectionDialog(bool firstRetate)
+        /// <param name="reopened">接続を追加・編集した後に開き直したか（一覧に入力を向ける）</param>
+        public FormConnectionDialog(bool reopened)
         {
             InitializeComponent();
             this.SetConnectionList();
-            if (firstRetate)
+            if (reopened)
             {
                 this.ActiveControl = this.lvwConnection;
             }
