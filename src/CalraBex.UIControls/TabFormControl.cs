@@ -102,7 +102,7 @@ namespace CalraBex.UIControls {
                 // A form page not in FormTabPages is ignored and the selection stays as it was.
                 if (this.FormTabPages.Contains(value)) {
                     foreach (TabPage tab in this.TabPages) {
-                        if (tab.Controls.Count > 0 && (object)tab.Controls[0] == (object)value) {
+                        if (tab.Controls.Count > 0 && tab.Controls[0] == value) {
                             this.SelectedTab = tab;
                             break;
                         }
