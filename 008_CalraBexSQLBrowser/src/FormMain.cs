@@ -2084,12 +2084,11 @@ namespace CalraBex.SQLBrowser
                 // 履歴メニューの構成
                 foreach (string filePath in Settings.Default.FileHistory)
                 {
-                    string temp = filePath;
-                    // The menu text is shortened to 60 characters, while the Tag keeps the full
-                    // path that is actually opened.
+                    // The menu text is shortened to 60 bytes, while the Tag keeps the full path that
+                    // is actually opened.
                     string text = AppBase.GetPathRangeLength(filePath, 60);
                     ToolStripMenuItem tsmiParent = new ToolStripMenuItem(text);
-                    tsmiParent.Tag = temp;
+                    tsmiParent.Tag = filePath;
                     tsmiParent.Click += new EventHandler(MenuFileHistory_Click);
                     tsmiMenuFileHistory.DropDownItems.Add(tsmiParent);
                 }
