@@ -143,6 +143,28 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void ClosingEveryTabTakesTheLastTabsMenuOutOfTheMainMenu()
+        {
+            _browser.Main.ShowFormDataBase(BrowserFixture.Provider, _browser.ConnectionString, "closing", ParameterMaker.Auto);
+            FormDataBase dataBase = (FormDataBase)_browser.Main.ActiveMdiChild;
+            try
+            {
+                dataBase.PerformNewFile(null);
+                ToolStripMenuItem query = BrowserFixture.Member<ToolStripMenuItem>(dataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last(), "tsmiMenuQuery");
+                Assert.Contains(query, _browser.Main.MainMenuStripCustom.Items.Cast<ToolStripItem>());
+
+                BrowserFixture.Member<ToolStripMenuItem>(dataBase, "tsmiContextTabAllClose").PerformClick();
+
+                Assert.Empty(dataBase.TabForm.FormTabPages);
+                Assert.DoesNotContain(query, _browser.Main.MainMenuStripCustom.Items.Cast<ToolStripItem>());
+            }
+            finally
+            {
+                dataBase.Close();
+            }
+        }
+
+        [Fact]
         public void SplitSqlSplitsOnSemicolonsOutsideStringsAndCollectsMarkers()
         {
             string[] names;

@@ -1118,12 +1118,6 @@ namespace CalraBex.SQLBrowser
         /// </summary>
         private void TabForm_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // 要素のないコレクションから要素を取得しようとしたときにエラーが発生するため
-            if (TabForm.SelectedIndex < 0)
-            {
-                return;
-            }
-
             this.MergeMenu();
         }
 
