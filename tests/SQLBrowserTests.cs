@@ -63,6 +63,12 @@ namespace CalraBex.SQLBrowser.Tests
                 prepare(tab);
             }
             tab.QueryExecute();
+            return Wait(tab);
+        }
+
+        /// <summary>Waits until the tab's run has ended.</summary>
+        public static FormTabPageQuery Wait(FormTabPageQuery tab)
+        {
             DateTime limit = DateTime.Now.AddSeconds(30);
             while (tab.DbProcessingForm != null && DateTime.Now < limit)
             {
@@ -70,6 +76,15 @@ namespace CalraBex.SQLBrowser.Tests
             }
             Assert.Null(tab.DbProcessingForm);
             return tab;
+        }
+
+        /// <summary>The explorer's node of a table or view, with its category expanded.</summary>
+        public TreeNode ExplorerNode(string category, string name)
+        {
+            TreeView tree = DataBase.TreeViewExplorer;
+            TreeNode node = tree.Nodes.Find(string.Empty, true).Concat(tree.Nodes.Cast<TreeNode>()).First(n => n.Text == category);
+            node.Expand();
+            return node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
         }
 
         /// <summary>A private member of a form, as its designer wired it.</summary>
@@ -302,14 +317,8 @@ namespace CalraBex.SQLBrowser.Tests
         public void RightPressOnAnExplorerNodeBuildsTheMenuForThatNode()
         {
             TreeView tree = _browser.DataBase.TreeViewExplorer;
-            Func<string, TreeNode> category = text =>
-            {
-                TreeNode node = tree.Nodes.Find(string.Empty, true).Concat(tree.Nodes.Cast<TreeNode>()).First(n => n.Text == text);
-                node.Expand();
-                return node;
-            };
-            TreeNode table = category("テーブル").Nodes.Cast<TreeNode>().First(n => n.Text == "items");
-            TreeNode view = category("ビュー").Nodes.Cast<TreeNode>().Single(n => n.Text == "v_items");
+            TreeNode table = _browser.ExplorerNode("テーブル", "items");
+            TreeNode view = _browser.ExplorerNode("ビュー", "v_items");
             tree.SelectedNode = table;
             Application.DoEvents();
 
@@ -323,6 +332,25 @@ namespace CalraBex.SQLBrowser.Tests
             Assert.Same(view, tree.SelectedNode);
             Assert.False(opening.Cancel);
             Assert.Equal("ビューの結果を表示（全件）(&S)", _browser.DataBase.ToolStripMenuItemShow.Text);
+        }
+
+        [Fact]
+        public void AutoQueryRunUsesTheConditionCellBeingEdited()
+        {
+            _browser.DataBase.TreeViewExplorer.SelectedNode = _browser.ExplorerNode("テーブル", "items");
+            _browser.DataBase.ToolStripMenuItemShowCondition.PerformClick();
+            FormTabPageQuery tab = _browser.DataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
+            DataGridView conditions = BrowserFixture.Member<DataGridView>(tab, "dgvAutoQuery");
+            Assert.Equal("id", conditions[0, 0].Value);
+
+            conditions.CurrentCell = conditions[2, 0];
+            conditions.BeginEdit(true);
+            conditions.EditingControl.Text = "2";
+            tab.QueryExecute();
+            BrowserFixture.Wait(tab);
+
+            Assert.Contains("(id = 2)", tab.QueryTextEditor.Document.Text);
+            Assert.Equal(1, tab.GridCellManager.RowCount);
         }
 
         [Fact]

@@ -279,6 +279,8 @@ namespace CalraBex.SQLBrowser.TabPages
         /// </summary>
         private void SetAutoQueryText()
         {
+            // 編集中のセルの値も一覧に反映してから読む
+            this.dgvAutoQuery.EndEdit();
             _autoQuery.Condition = this.txtCondition.Text.Trim();
             _autoQuery.Items.Clear();
             foreach (DataSetAutoQuery.QueryRow row in this.dataSetAutoQuery.Query)
