@@ -172,6 +172,7 @@ namespace CalraBex.SQLBrowser.Tests
 
                 Assert.Empty(dataBase.TabForm.FormTabPages);
                 Assert.DoesNotContain(query, _browser.Main.MainMenuStripCustom.Items.Cast<ToolStripItem>());
+                Assert.False(_browser.Main.ToolStripMenuItemEncoding.Enabled);
             }
             finally
             {

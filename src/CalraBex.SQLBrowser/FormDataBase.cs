@@ -1161,11 +1161,7 @@ namespace CalraBex.SQLBrowser
                     }
                 }
             }
-            if (frm == null)
-            {
-                return;
-            }
-            if (frm.MainMenuStrip != null)
+            if (frm != null && frm.MainMenuStrip != null)
             {
                 foreach (Control ctrl in frm.MainMenuStrip.Parent.Controls)
                 {
