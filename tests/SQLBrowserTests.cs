@@ -181,6 +181,31 @@ namespace CalraBex.SQLBrowser.Tests
         }
 
         [Fact]
+        public void ClosingTheSelectedFirstTabShowsTheNextTabWithItsMenu()
+        {
+            _browser.Main.ShowFormDataBase(BrowserFixture.Provider, _browser.ConnectionString, "first", ParameterMaker.Auto);
+            FormDataBase dataBase = (FormDataBase)_browser.Main.ActiveMdiChild;
+            try
+            {
+                BrowserFixture.Member<ToolStripMenuItem>(dataBase, "tsmiContextTabAllClose").PerformClick();
+                dataBase.PerformNewFile(null);
+                dataBase.PerformNewFile(null);
+                FormTabPageQuery next = dataBase.TabForm.FormTabPages.OfType<FormTabPageQuery>().Last();
+                dataBase.TabForm.SelectedIndex = 0;
+
+                BrowserFixture.Member<ToolStripMenuItem>(dataBase, "tsmiContextTabClose").PerformClick();
+
+                Assert.Same(next, dataBase.TabForm.SelectedFormTab);
+                Assert.True(next.Visible);
+                Assert.Contains(BrowserFixture.Member<ToolStripMenuItem>(next, "tsmiMenuQuery"), _browser.Main.MainMenuStripCustom.Items.Cast<ToolStripItem>());
+            }
+            finally
+            {
+                dataBase.Close();
+            }
+        }
+
+        [Fact]
         public void SplitSqlSplitsOnSemicolonsOutsideStringsAndCollectsMarkers()
         {
             string[] names;

@@ -176,9 +176,10 @@ namespace CalraBex.UIControls {
             }
 
             if (target != null) {
-                // (Mono の TabControl は選択中の最後のタブを外す間、外したタブの番号のまま選択中のタブを読むので、先に手前のタブを選ぶ)
-                if (target == this.SelectedTab && this.SelectedIndex == this.TabPages.Count - 1) {
-                    this.SelectedIndex--;
+                // (Mono の TabControl は選択中の最後のタブを外す間、外したタブの番号のまま選択中のタブを読み、
+                //  ほかの選択中のタブを外すと次のタブを表示しないので、先に隣のタブを選ぶ)
+                if (target == this.SelectedTab) {
+                    this.SelectedIndex += (this.SelectedIndex == 0 && this.TabPages.Count > 1) ? 1 : -1;
                 }
                 this.TabPages.Remove(target);
             }
